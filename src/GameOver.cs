@@ -1,0 +1,19 @@
+using UnityEngine;
+
+/// <summary>
+/// Both Start and Update have empty bodies, so this component does nothing.
+/// </summary>
+public class GameOver : MonoBehaviour
+{
+	// Use this for initialization
+	void Start ()
+    {
+		
+	}
+	
+	// Update is called once per frame
+	void Update ()
+    {
+		
+	}
+}

@@ -1,0 +1,139 @@
+using UnityEngine;
+
+public class Ondaas : MonoBehaviour
+{
+    public int StaminCost;
+    public GameObject Player;
+    public GameObject Enemy;
+    public float Timer;
+    public float Timetouse;
+    public float timeBet;
+    public float playerDistance;
+    private float DistanceAlly;
+    public GameObject Onda;
+    public bool Special;
+    private Rigidbody2D bCima;
+    private Rigidbody2D bBaixo;
+    private Rigidbody2D bEsquerda;
+    private Rigidbody2D bDireita;
+    public float speed;
+    // Start is called before the first frame update
+    void Start()
+    {
+        
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+        
+        
+         if(Special){
+            
+            // timeBet is exactly 0 only on the first frame after Click. The left and right waves
+            // therefore spawn once.
+            if(timeBet == 0){
+            
+            // Rotations: left 270 degrees, right 90, up 180, down keeps the caster's rotation.
+            GameObject bles = Instantiate(Onda, new Vector3(transform.position.x -1, transform.position.y , transform.position.z), Quaternion.AngleAxis(270, Vector3.forward));
+            bEsquerda= bles.GetComponent<Rigidbody2D>(); 
+            // Every wave deals double the caster's HurtEnem damage range.
+            bles.GetComponent<sandonda>().minDamageToGive = GetComponent<HurtEnem>().minDamageToGive * 2;
+            bles.GetComponent<sandonda>().maxDamageToGive = GetComponent<HurtEnem>().maxDamageToGive * 2;  
+            
+
+            
+            // Keeps the new wave from hitting the caster's own collider.
+            Physics2D.IgnoreCollision(bEsquerda.gameObject.GetComponent<Collider2D>(), GetComponent<Collider2D>());
+
+
+            GameObject bdi = Instantiate(Onda, new Vector3(transform.position.x +1, transform.position.y , transform.position.z), Quaternion.AngleAxis(90, Vector3.forward));
+            bDireita= bdi.GetComponent<Rigidbody2D>();
+            bdi.GetComponent<sandonda>().minDamageToGive = GetComponent<HurtEnem>().minDamageToGive * 2;
+            bdi.GetComponent<sandonda>().maxDamageToGive = GetComponent<HurtEnem>().maxDamageToGive * 2;
+            
+
+            
+            Physics2D.IgnoreCollision(bDireita.gameObject.GetComponent<Collider2D>(), GetComponent<Collider2D>());
+
+            bEsquerda.velocity = new Vector3(-speed,0,0);
+               bDireita.velocity = new Vector3(speed,0,0); 
+            
+            }
+
+          
+
+        
+        timeBet += Time.deltaTime;
+        // A quarter second after activation the up and down waves spawn. Special then clears,
+        // ending the skill.
+        if(timeBet >= 0.25f){
+            
+            GameObject bc = Instantiate(Onda, new Vector3(transform.position.x, transform.position.y + 1 , transform.position.z), Quaternion.AngleAxis(180, Vector3.forward));
+            bCima= bc.GetComponent<Rigidbody2D>();
+            bc.GetComponent<sandonda>().minDamageToGive = GetComponent<HurtEnem>().minDamageToGive * 2;
+            bc.GetComponent<sandonda>().maxDamageToGive = GetComponent<HurtEnem>().maxDamageToGive * 2;
+            
+
+            
+            Physics2D.IgnoreCollision(bCima.gameObject.GetComponent<Collider2D>(), GetComponent<Collider2D>());
+
+        
+            GameObject bb = Instantiate(Onda, new Vector3(transform.position.x, transform.position.y -1 , transform.position.z), transform.rotation);
+            bBaixo= bb.GetComponent<Rigidbody2D>();
+            bb.GetComponent<sandonda>().minDamageToGive = GetComponent<HurtEnem>().minDamageToGive * 2;
+            bb.GetComponent<sandonda>().maxDamageToGive = GetComponent<HurtEnem>().maxDamageToGive * 2;
+            
+            
+            Physics2D.IgnoreCollision(bBaixo.gameObject.GetComponent<Collider2D>(), GetComponent<Collider2D>());
+
+
+
+     
+
+
+
+
+
+
+
+            
+
+            timeBet = 0;
+            Special= false;
+        }
+           // While Special is on, velocities and collision ignores are applied again every frame,
+           // so all four waves keep straight at speed.
+           bCima.velocity = new Vector3(0,speed,0);
+            bBaixo.velocity = new Vector3(0,-speed,0);
+            bEsquerda.velocity = new Vector3(-speed,0,0);
+            bDireita.velocity = new Vector3(speed,0,0);
+
+             
+
+
+            
+          
+
+
+
+            Physics2D.IgnoreCollision(bEsquerda.gameObject.GetComponent<Collider2D>(), GetComponent<Collider2D>());
+            Physics2D.IgnoreCollision(bDireita.gameObject.GetComponent<Collider2D>(), GetComponent<Collider2D>());
+            Physics2D.IgnoreCollision(bCima.gameObject.GetComponent<Collider2D>(), GetComponent<Collider2D>());
+            Physics2D.IgnoreCollision(bBaixo.gameObject.GetComponent<Collider2D>(), GetComponent<Collider2D>());
+                   
+        }
+        
+    }
+
+    /// <summary>
+    /// Charges StaminCost once per activation, only when the player has enough stamina.
+    /// </summary>
+    public void Click(){
+       int Stamina =  GetComponent<Stamina>().playerCurrentStamina;
+       if(Stamina >= StaminCost){
+       Special = true;
+       GetComponent<Stamina>().playerCurrentStamina -= StaminCost;
+       }
+    }
+}

@@ -1,0 +1,93 @@
+using System.Collections;
+using System.Collections.Generic;
+using UnityEngine;
+using UnityEngine.UI;	
+using UnityEngine.SceneManagement;
+
+/// <summary>
+/// Spawns Galinha1 at the enemy's first position once every 60 seconds, for as long as this object
+/// lives.
+/// </summary>
+public class Respawn : MonoBehaviour
+{
+
+
+	public GameObject Galinha1;
+	public GameObject Galinha2;
+	public GameObject Galinha3;
+	private Coroutine damagePlayerCoroutine;
+	
+
+
+
+
+    public Vector2 firstPos;
+
+	/// <summary>
+	/// Cached so the loop does not allocate a new wait each cycle.
+	/// </summary>
+	private WaitForSeconds waitASec = new WaitForSeconds(60f);
+
+	public Transform player;
+	public EnemyHealth enemy;
+
+
+
+
+
+	// Use this for initialization
+	void Start()
+	{
+
+		damagePlayerCoroutine = StartCoroutine(StaminaUp());
+		firstPos = enemy.firsPos;
+
+      
+
+    }
+
+	// Update is called once per frame
+	void Update()
+	{
+
+
+
+      
+
+
+
+	}
+
+
+	
+
+
+
+    private IEnumerator StaminaUp()
+    {
+
+        while (true)
+        {
+
+            Instantiate(Galinha1, firstPos, player.rotation);
+
+
+
+
+
+
+            yield return waitASec;
+
+
+
+
+
+
+        }
+
+
+
+
+    }
+
+}
