@@ -2,7 +2,7 @@ using UnityEngine;
 using UnityEngine.SceneManagement;
 
 /// <summary>
-/// Carries the choice made in StartMenu across scene loads.
+/// Carries the choice made in GokuScript across scene loads.
 /// </summary>
 public class SelectChar : MonoBehaviour
 {
@@ -37,16 +37,16 @@ public class SelectChar : MonoBehaviour
 	void Update()
 	{
 
-        Gokus = StartMenu.Gokus;
+        Gokus = GokuScript.Gokus;
 
-        Vegetas = StartMenu.Vegetas;
+        Vegetas = GokuScript.Vegetas;
 
-        Trunkss = StartMenu.Trunkss;
+        Trunkss = GokuScript.Trunkss;
 
 
 
         // Gohan writes the instance field, unlike the other three lines, which copy to statics.
-        Gohan = StartMenu.Gohans;
+        Gohan = GokuScript.Gohans;
 
     }
 
@@ -55,7 +55,7 @@ public class SelectChar : MonoBehaviour
     {
 
         // Only a choice of Gokus starts the game; the other choices do nothing here.
-        if(StartMenu.Gokus == true)
+        if(GokuScript.Gokus == true)
         {
             SceneManager.LoadScene("main");
 

@@ -1,0 +1,13 @@
+using UnityEngine;
+
+namespace Play
+{
+    public static partial class Scenes
+    {
+        /// <summary>"Lobby": the RPG mode.</summary>
+        private static void Lobby()
+        {
+            Label("LobbyTitle", "Lobby");
+        }
+    }
+}

@@ -1,0 +1,13 @@
+using UnityEngine;
+
+namespace Play
+{
+    public static partial class Scenes
+    {
+        /// <summary>"main" (stage null) and each stage scene, built as main with that stage's flag.</summary>
+        private static void Main(string stage)
+        {
+            Label("StageTitle", stage ?? "main");
+        }
+    }
+}
