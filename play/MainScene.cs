@@ -5,7 +5,7 @@ namespace Play
     public static partial class Scenes
     {
         /// <summary>"main" (stage null) and each stage scene, built as main with that stage's flag.</summary>
-        private static void Main(string stage)
+        private static void MainScene(string stage)
         {
             Label("StageTitle", stage ?? "main");
         }

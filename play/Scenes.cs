@@ -23,8 +23,8 @@ namespace Play
             if (registered) return;
             registered = true;
             SceneManager.Register("Menu", Menu);
-            SceneManager.Register("main", () => Main(null));
-            foreach (string stage in Stages) SceneManager.Register(stage, () => Main(stage));
+            SceneManager.Register("main", () => MainScene(null));
+            foreach (string stage in Stages) SceneManager.Register(stage, () => MainScene(stage));
             SceneManager.Register("Lobby", Lobby);
         }
 
