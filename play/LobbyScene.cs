@@ -8,6 +8,7 @@ namespace Play
         private static void Lobby()
         {
             Label("LobbyTitle", "Lobby");
+            World("Lobby");
         }
     }
 }
