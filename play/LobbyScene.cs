@@ -8,6 +8,7 @@ namespace Play
         private static void Lobby()
         {
             Label("LobbyTitle", "Lobby");
+            Body(Obj("Player", 0, 0, "Player"));
             World("Lobby");
         }
     }

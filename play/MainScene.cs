@@ -8,6 +8,7 @@ namespace Play
         private static void MainScene(string stage)
         {
             Label("StageTitle", stage ?? "main");
+            Body(Obj("Player", 0, 0, "Player"));
             World(stage ?? "main");
         }
     }
