@@ -33,8 +33,9 @@ namespace UnityEngine
 
         public static void DontDestroyOnLoad(Object obj)
         {
+            // As in Unity, only a root object is kept; on a child the call does nothing.
             GameObject go = obj as GameObject ?? (obj as Component)?.gameObject;
-            if (go != null) go.transform.root.gameObject.kept = true;
+            if (go != null && go.transform.parent == null) go.kept = true;
         }
 
         public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object
