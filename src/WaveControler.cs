@@ -153,8 +153,8 @@ public class WaveControler: MonoBehaviour
             // Helpers are destroyed by the references Next() stored; a block must only destroy
             // helpers its wave spawned, since Destroy on a missing reference throws.
             Destroy(piccolonn.gameObject);
-            gameOverUI.SetActive(true);
             waveNumber = "Saibaman";
+            gameOverUI.SetActive(true);
             enemyCount = 0;
         }
         if ((waveTwo) && enemyCount == 5)
@@ -167,8 +167,8 @@ public class WaveControler: MonoBehaviour
             Destroy(Chaoss.gameObject);
             Destroy(Kgohann.gameObject);
             Destroy(Tenshinn.gameObject);
-            gameOverUI.SetActive(true);
             waveNumber = "Nappa";
+            gameOverUI.SetActive(true);
             enemyCount = 0;
         }
         // These copies run every frame so the static mirrors follow the instance flags set by the
@@ -188,16 +188,16 @@ public class WaveControler: MonoBehaviour
             Destroy(Chaoss.gameObject);
             Destroy(Kgohann.gameObject);
             Destroy(Tenshinn.gameObject);
-            gameOverUI.SetActive(true);
             waveNumber = "Vegeta";
+            gameOverUI.SetActive(true);
             enemyCount = 0;
         }
         if ((waveFour) && enemyCount == 1)
         {
             Player.GetComponent<PlayerHealth>().playerCurrentHealth = Player.GetComponent<PlayerHealth>().playerMaxHealth;
             Player.transform.position = Player.GetComponent<PlayerHealth>().PositionofDeath.position;
-            gameOverUI.SetActive(true);
             waveNumber = "Oozaru";
+            gameOverUI.SetActive(true);
             enemyCount = 0;
         }
         if ((waveFive) && enemyCount == 1)
@@ -206,20 +206,20 @@ public class WaveControler: MonoBehaviour
             Player.transform.position = Player.GetComponent<PlayerHealth>().PositionofDeath.position;
             Destroy(Kuririnn.gameObject);
             Destroy(Kgohann.gameObject);
-            gameOverUI.SetActive(true);
             waveNumber = "Jess & Butter";
+            gameOverUI.SetActive(true);
             enemyCount = 0;
         }
         if ((waveSix) && enemyCount == 2)
         {
-            gameOverUI.SetActive(true);
             waveNumber = "Ginyu";
+            gameOverUI.SetActive(true);
             enemyCount = 0;
         }
         if ((waveSeven) && enemyCount == 1)
         {
-            gameOverUI.SetActive(true);
             waveNumber = "Freeza Final";
+            gameOverUI.SetActive(true);
             enemyCount = 0;
         }
         if ((waveEight) && enemyCount == 1)
@@ -238,8 +238,8 @@ public class WaveControler: MonoBehaviour
             {
                 ssj1h = false;
                 timer = 0;
-                gameOverUI.SetActive(true);
                 waveNumber = "Freeza Final Power";
+                gameOverUI.SetActive(true);
                 enemyCount = 0;
 
             }
@@ -270,8 +270,8 @@ public class WaveControler: MonoBehaviour
                 timer = 0;
                 Player.transform.position = Ya.position;
                 Yadorat = true;
-                gameOverUI.SetActive(true);
                 waveNumber = "Yardrat";
+                gameOverUI.SetActive(true);
                 enemyCount = 0;
             }
         }
@@ -279,21 +279,21 @@ public class WaveControler: MonoBehaviour
         // in Next() do not feed them.
         if ((Spawn.waveTen) && enemyCount == 10)
         {
+            waveNumber = "Yardrat";
             gameOverUI.SetActive(true);
             Yadorat = false;
-            waveNumber = "Yardrat";
             enemyCount = 0;
         }
         if ((Spawn.waveEleven) && enemyCount == 1)
         {
-            gameOverUI.SetActive(true);
             waveNumber = "FatBuu";
+            gameOverUI.SetActive(true);
             enemyCount = 0;
         }
         if ((Spawn.waveTwoelve) && enemyCount == 1)
         {
-            gameOverUI.SetActive(true);
             waveNumber = "KidBuu";
+            gameOverUI.SetActive(true);
             enemyCount = 0;
         }
 

@@ -24,7 +24,7 @@ namespace Tests
             Assert.Equal(100, player.GetComponent<PlayerHealth>().playerCurrentHealth);
             Assert.Null(GameObject.Find("PiccoloBOM(Clone)"));
             Assert.NotNull(GameObject.Find("WavePanel"));
-            Assert.Equal("Saibaman", WaveControler.waveNumber);
+            Assert.Equal("Saibaman", GameObject.Find("WaveName").GetComponent<UnityEngine.UI.Text>().text);
 
             WaveControler.waveNumber = "Freeza Final";
             Game.Do("click Respawn WaveControler.Next", "wait 0.05");
