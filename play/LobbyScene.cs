@@ -17,6 +17,7 @@ namespace Play
             LobbyCreator(dados, player);
             LobbyPlaces(player);
             LobbyEnemy(player);
+            LobbyMissions(player);
             Body(Obj("RestoreHp", 48, -61, "RestoreHp"), rigidbody: false);
             Body(Obj("RestoreStamina", 42, -61, "RestoreStamina"), rigidbody: false);
             World("Lobby");
