@@ -30,7 +30,16 @@ namespace UnityEngine
 
         /// <summary>Every object in the scene, active or not (prefabs are not in the scene).</summary>
         public static IReadOnlyList<GameObject> Objects => objects;
-        public static IEnumerable<GameObject> ActiveObjects() => objects.Where(g => g.activeInHierarchy).ToList();
+        public static IEnumerable<GameObject> ActiveObjects()
+        {
+            if (activeVersion != version) (active, activeVersion) = (objects.Where(g => g.activeInHierarchy).ToList(), version);
+            return active;
+        }
+
+        // Bumped whenever an object joins, leaves, moves in the hierarchy or is (de)activated.
+        internal static int version;
+        private static int activeVersion = -1;
+        private static List<GameObject> active;
 
         /// <summary>A template outside the scene: never updated nor found, copied by Instantiate.</summary>
         public static GameObject Prefab(string name) => new GameObject(name, true);
@@ -146,6 +155,7 @@ namespace UnityEngine
 
         internal static void ActivationChanged(GameObject go, bool wasActive)
         {
+            version++;
             bool now = go.activeInHierarchy;
             if (now == wasActive || loading) return;
             if (now) WakeTree(go);
@@ -158,6 +168,7 @@ namespace UnityEngine
 
         internal static void SetPrefab(GameObject go, bool prefab)
         {
+            version++;
             foreach (GameObject g in Tree(go))
             {
                 g.prefab = prefab;
@@ -175,6 +186,7 @@ namespace UnityEngine
         private static void DestroyNow(Object obj)
         {
             if (obj.destroyed) return;
+            version++;
             if (obj is GameObject go)
             {
                 go.transform.parent?.children.Remove(go.transform);

@@ -67,6 +67,7 @@ namespace UnityEngine
             tr = new Transform();
             Attach(tr);
             if (!prefab) Engine.objects.Add(this);
+            Engine.version++;
         }
 
         public Transform transform => tr;
@@ -174,6 +175,7 @@ namespace UnityEngine
             parentTransform?.children.Remove(this);
             parentTransform = newParent;
             newParent?.children.Add(this);
+            Engine.version++;
             position = world;
             bool prefab = newParent != null ? newParent.gameObject.prefab : gameObject.prefab;
             if (prefab != gameObject.prefab) Engine.SetPrefab(gameObject, prefab);
