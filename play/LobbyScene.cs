@@ -20,6 +20,9 @@ namespace Play
             LobbyMissions(player);
             Body(Obj("RestoreHp", 48, -61, "RestoreHp"), rigidbody: false);
             Body(Obj("RestoreStamina", 42, -61, "RestoreStamina"), rigidbody: false);
+            LobbyTechniques(player);
+            LobbyEnemyMovement(player);
+            LobbyEnemyAttacks(player);
             World("Lobby");
         }
 

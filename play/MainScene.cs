@@ -29,6 +29,9 @@ namespace Play
             MainAllies(scene);
             MainSpawners(scene, stage);
             MainButtons(scene);
+            MainTechniques(scene);
+            MainEnemyMovement(scene);
+            MainEnemyAttacks(scene);
             World(stage ?? "main");
         }
 
