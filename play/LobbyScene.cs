@@ -27,7 +27,8 @@ namespace Play
         }
 
         /// <summary>The Player at the spawn point Dados.Creation uses, with a new character's values, its Hair,
-        /// its rank accessory (Ace) and the Kaiten shield that kaitenn turns on.</summary>
+        /// its rank accessory (Ace), the Kaiten shield that kaitenn turns on, the Susano that its modes turn on,
+        /// the camera that follows it and its melee and ninja shots.</summary>
         private static GameObject LobbyPlayer()
         {
             GameObject player = Obj("Player", 45, -61, "Player");
@@ -42,6 +43,16 @@ namespace Play
             GameObject kaiten = Obj("Kaiten", parent: player);
             Body(kaiten, 1.5f, false);
             kaiten.SetActive(false);
+            // Susano2 and Mangekyou (J13) turn it on; SUsano mirrors the Player's movement on it.
+            GameObject susano = Obj("Susano", parent: player);
+            Body(susano, 1, false);
+            Add<Animator>(susano, a => a.runtimeAnimatorController = new RuntimeAnimatorController("Susano"));
+            Add<SUsano>(susano, s => s.Sasuke = player);
+            susano.SetActive(false);
+            GameObject camera = Obj("MainCamera", 45, -61);
+            camera.transform.position += new Vector3(0, 0, -10);
+            Add<Camera>(camera);
+            Add<Camerafollow>(camera, c => { c.followTarget = player; c.moveSpeed = 5; });
 
             Add<PlayerStats>(player, s =>
             {
@@ -66,9 +77,34 @@ namespace Play
                 h.MusicSource = sound;
                 h.realminDamage = 10;
                 h.realmaxDamage = 15;
+                h.damageToReceive = 10;
             });
             Add<MoveJoystick>(player, m => { m.RPG = true; m.Hair = hair; m.Acessorio = ace; m.realmoveSpeed = 3.5f; });
             Add<PlayerTurn>(player, t => t.Player = player);
+            // The ninja shot buttons; each shot flies along MoveJoystick.definition.
+            Add<BlastPlayer>(player, b =>
+            {
+                b.player = b.firePoint = b.Enempoint = player.transform;
+                b.kiblast = BlasteerPrefab("Blast", 10, 20);
+                b.kiblastSpeed = 10;
+                b.timeToClick = 0.5f;
+                b.staminaCost = 10;
+            });
+            Add<HousenkaFraco>(player, h =>
+            {
+                h.kiblast = BlasteerPrefab("Housenka");
+                h.kiblastSpeed = 8;
+                h.timeToClick = 1;
+                h.staminaCost = 15;
+            });
+            Add<KunaiUsu>(player, k =>
+            {
+                k.kiblast = BlasteerPrefab("Kunai");
+                k.kiblastSpeed = 12;
+                k.timeToClick = 0.5f;
+                k.staminaCost = 5;
+            });
+            SusanoUser();
             Add<Missoes>(player);
             Add<TextoTexto>(player);
             Add<kaitenn>(player, k => k.Kaiten = kaiten);

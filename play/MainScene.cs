@@ -83,13 +83,15 @@ namespace Play
             Add<AdScript>(scene.Ads, a => a.ui = scene.GameOverPanel);
         }
 
-        /// <summary>The player (J8, J9, J10 add to it): health, stamina, melee, joystick and facing.</summary>
+        /// <summary>The player: health and stamina (J9); joystick, facing and its camera (J8); melee and ki blasts (J10).</summary>
         private static void MainPlayer(WaveScene scene)
         {
             GameObject player = scene.Player = Body(Obj("Player", 0, 0, "Player")).gameObject;
             Add<Animator>(player, a => a.runtimeAnimatorController = new RuntimeAnimatorController("Goku"));
             AudioSource sound = Add<AudioSource>(player);
-            Add<Camera>(Obj("MainCamera", parent: player));
+            GameObject camera = Obj("MainCamera", parent: player);
+            Add<Camera>(camera);
+            Add<Camerafollow>(camera, c => { c.followTarget = player; c.moveSpeed = 5; });
             // Wave mode has no RPG stats screen, so PlayerStats stays disabled; EnemyHealth still
             // finds it and hands it each kill's experience.
             Add<PlayerStats>(player, p => p.enabled = false);
@@ -118,6 +120,43 @@ namespace Play
             });
             Add<MoveJoystick>(player, m => m.moveSpeed = 5);
             Add<PlayerTurn>(player, t => { t.Player = player; t.moveSpeed = 5; });
+            // The ki blast buttons; each shot flies along MoveJoystick.definition.
+            Kiblast kiblast = KiblastPrefab();
+            Add<HurtEnemy>(player, h =>
+            {
+                h.Player = player;
+                h.player = h.playerFirst = h.firePoint = player.transform;
+                h.kiblast = kiblast;
+                h.kiblastSpeed = 10;
+                h.timeToClick = 0.3f;
+                // Stamina hands its value only to HurtEnem (Chase), so HurtEnemy's Staminimo stays 0 and
+                // its cost gate is left at 0; each shot still spends staminaDown.
+                h.staminaDown = 5;
+            });
+            Add<BulletController>(player, b =>
+            {
+                b.player = b.firePoint = b.Enempoint = player.transform;
+                b.kiblast = kiblast;
+                b.kiblastSpeed = 10;
+                b.timeToClick = 0.5f;
+                b.staminaCost = 10;
+            });
+            Add<BlastPlayerControler>(player, b =>
+            {
+                b.player = player.transform;
+                b.kiblast = kiblast;
+                b.kiblastSpeed = 10;
+                b.timeBetweenShots = 0.5f;
+                b.staminaCost = 10;
+            });
+            Add<Bulleteeea>(player, b =>
+            {
+                b.player = b.firePoint = b.Enempoint = player.transform;
+                b.kiblast = kiblast;
+                b.kiblastSpeed = 10;
+                b.timeToClick = 0.5f;
+                b.staminaCost = 10;
+            });
         }
 
         /// <summary>One Ally and one Enemy far off the arena: HurtEnem, Ai and HurtPlayer look for the
