@@ -29,7 +29,7 @@ public class ProtetorDoPain : MonoBehaviour
 		}
 	}
 
-	void OnCollisionEnterD (Collision2D other)
+	void OnCollisionEnter2D (Collision2D other)
 	{	
 
 		if(other.gameObject.tag != "Ki"){
