@@ -34,7 +34,7 @@ namespace Tests
             Assert.Equal(("Genin", 0, false, 63, 1), (stats.Rank, missoes.Inimigos, missoes.missao, stats.currentExp, stats.Zenni));
             Assert.Equal("Congratulations, you are genin now!", missoes.texto);
             Assert.Equal(lobby, player.transform.position);
-            Assert.Equal(10, Engine.ActiveObjects().Count(g => g.name == "ExamNinja"));
+            Assert.Equal(10, Engine.Objects.Count(g => g.name == "ExamNinja" && !g.GetComponent<EnemyHealth>().Death));
 
             for (int round = 1; round <= 3; round++)
             {
@@ -70,6 +70,7 @@ namespace Tests
             for (int i = 0; i < 200 && !missoes.missao; i++) Game.Do("click Player Missoes.D");
             Assert.Equal(("Pickup the weeds, attack them", 15), (missoes.texto, missoes.Inimigos));
             Assert.Equal(GameObject.Find("D4").transform.position, player.transform.position);
+            Game.Do("wait 0.02"); // ActiveNearby switches the weeds on
             Kill("Weed", 15);
             Game.Do("wait 1.2");
             Assert.Equal((false, "You got it!", 20, 40), (missoes.missao, missoes.texto, stats.Zenni, stats.currentExp));
