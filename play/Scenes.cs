@@ -69,8 +69,10 @@ namespace Play
             return Add<Text>(go, t => t.text = text);
         }
 
+        /// <summary>A visible body: its blank sprite, a circle collider and, unless told otherwise, a Rigidbody2D.</summary>
         public static Collider2D Body(GameObject go, float radius = 0.5f, bool rigidbody = true)
         {
+            go.AddComponent<SpriteRenderer>();
             if (rigidbody) go.AddComponent<Rigidbody2D>();
             return Add<Collider2D>(go, c => c.radius = radius);
         }
