@@ -60,7 +60,7 @@ namespace Tests
         public void IsanamiCountsDownThenFreezesKabuto()
         {
             Game.Start("Lobby");
-            GameObject kabuto = GameObject.Find("Kabuto");
+            GameObject kabuto = GameObject.Find("Player").GetComponent<ISANAMI>().Kabuto;
             Game.Do("wait 1", "click Player ISANAMI.Use");
             Assert.Equal("8", GameObject.Find("IzanamiTimer").GetComponent<Text>().text);
             Assert.True(kabuto.GetComponent<Ai>().enabled);
