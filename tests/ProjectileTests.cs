@@ -1,0 +1,74 @@
+using UnityEngine;
+using Xunit;
+
+namespace Tests
+{
+    public class ProjectileTests
+    {
+        /// <summary>Each technique's button casts its projectile or effect, which reaches the enemy and hurts it: the
+        /// Lobby's Enemy (made sturdy, so it is not revived at full health), the Itachi Kirin strikes once its countdown
+        /// is over, or main's Vegeta. The player first moves toward the enemy (shots fly that way): a little for shots,
+        /// up to it for what stays in the hand or at the player's feet.</summary>
+        [Theory]
+        [InlineData("Lobby", "Chidori.attack", "Chidori", "Enemy", "1.2", "0.5")]
+        [InlineData("Lobby", "Amaterasu.attack", "Amaterasu", "Enemy", "0.3", "1")]
+        [InlineData("Lobby", "AmaterasuRPG.attack", "Amaterasu", "Enemy", "0.3", "1")]
+        [InlineData("Lobby", "SandBox.attack", "Caixao", "Enemy", "0.3", "6")]
+        [InlineData("Lobby", "Shurikens.Use", "Shuriken", "Enemy", "0.3", "1")]
+        [InlineData("Lobby", "Windmill.attack", "Windmill", "Enemy", "0.3", "1")]
+        [InlineData("Lobby", "TempestadeArmas.Click", "Arma", "Enemy", "1.2", "1")]
+        [InlineData("Lobby", "Ondaas.Click", "Onda", "Enemy", "0.3", "1")]
+        [InlineData("Lobby", "Minas.click", "Tag", "Enemy", "1.2", "0.5")]
+        [InlineData("Lobby", "DeusDaMorte.Click", "Shinigami", "Enemy", "1.2", "0.5")]
+        [InlineData("Lobby", "Create.Use", "Oodama", "Enemy", "1.2", "0.5")]
+        [InlineData("Lobby", "Kirin.kirin", "KirinBolt", "SparringItachi", "0.3", "1")]
+        [InlineData("main", "TripleBlast.Use", "Kiblast", "Vegeta(Clone)", "0.6", "1")]
+        public void EachTechniqueCastsWhatReachesTheEnemyAndHurtsIt(string scene, string button, string clone, string target, string walk, string wait)
+        {
+            Game.Start(scene);
+            if (scene == "main")
+            {
+                WaveControler.waveNumber = "Vegeta";
+                Game.Do("click Respawn WaveControler.Next");
+            }
+            Game.Do("joystick 0 1", "wait " + walk, "joystick 0 0", "wait 1");
+            GameObject player = GameObject.Find("Player");
+            EnemyHealth enemy = GameObject.Find(target).GetComponent<EnemyHealth>();
+            if (target == "Enemy") enemy.MaxHealth = enemy.CurrentHealth = 5000;
+            if (button == "Kirin.kirin") player.GetComponent<Kirin>().timer = 0;
+            int before = enemy.CurrentHealth;
+
+            Game.Do("wait 0.02", "click Player " + button);
+            bool seen = false;
+            for (int frame = 0; frame < 18; frame++)
+            {
+                Game.Do("wait 0.02");
+                seen |= GameObject.Find(clone + "(Clone)") != null;
+            }
+            Assert.True(seen);
+            Game.Do("wait " + wait);
+            Assert.True(enemy.CurrentHealth < before);
+        }
+
+        /// <summary>Chidori's cooldown is still running at the start; with too little stamina, neither a shot, nor a
+        /// mine, nor a storm of weapons is cast, and nothing is paid.</summary>
+        [Fact]
+        public void WithTheCooldownRunningOrTooLittleStaminaNothingIsCast()
+        {
+            Game.Start("Lobby");
+            GameObject player = GameObject.Find("Player");
+            Stamina stamina = player.GetComponent<Stamina>();
+            Game.Do("click Player Chidori.attack", "wait 0.02");
+            Assert.Null(GameObject.Find("Chidori(Clone)"));
+            Assert.Equal(100, stamina.playerCurrentStamina);
+
+            stamina.playerCurrentStamina = 5;
+            Game.Do("wait 0.02", "click Player Amaterasu.attack", "click Player Minas.click", "click Player TempestadeArmas.Click", "wait 0.5");
+            Assert.Null(GameObject.Find("Amaterasu(Clone)"));
+            Assert.Null(GameObject.Find("Tag(Clone)"));
+            Assert.Null(GameObject.Find("Arma(Clone)"));
+            Assert.Equal(5, stamina.playerCurrentStamina);
+            Assert.Equal(1000, player.GetComponent<PlayerHealth>().playerCurrentHealth);
+        }
+    }
+}
