@@ -138,6 +138,7 @@ namespace Play
             Add<touchDamage>(oodama, t => t.Damage = 40);
             Add<Create>(player, c => { c.Oodama = oodama; c.Stamina = 20; });
 
+            // Kirin's countdown leaves stamina alone for its first 20 s, then drains it more and more, as its code says.
             Add<Kirin>(player, k =>
             {
                 k.timer = 70;
