@@ -21,7 +21,7 @@ namespace Tests
         [InlineData("Lobby", "Minas.click", "Tag", "Enemy", "1.2", "0.5")]
         [InlineData("Lobby", "DeusDaMorte.Click", "Shinigami", "Enemy", "1.2", "0.5")]
         [InlineData("Lobby", "Create.Use", "Oodama", "Enemy", "1.2", "0.5")]
-        [InlineData("Lobby", "Kirin.kirin", "KirinBolt", "SparringItachi", "0.3", "1")]
+        [InlineData("Lobby", "Kirin.kirin", "KirinBolt", "Itachi", "0.3", "1")]
         [InlineData("main", "TripleBlast.Use", "Kiblast", "Vegeta(Clone)", "0.6", "1")]
         public void EachTechniqueCastsWhatReachesTheEnemyAndHurtsIt(string scene, string button, string clone, string target, string walk, string wait)
         {
@@ -31,9 +31,12 @@ namespace Tests
                 WaveControler.waveNumber = "Vegeta";
                 Game.Do("click Respawn WaveControler.Next");
             }
-            Game.Do("joystick 0 1", "wait " + walk, "joystick 0 0", "wait 1");
             GameObject player = GameObject.Find("Player");
-            EnemyHealth enemy = GameObject.Find(target).GetComponent<EnemyHealth>();
+            GameObject itachi = player.GetComponent<Kirin>()?.Itachi;
+            // ActiveNearby keeps far enemies off: Kirin is cast near its Itachi.
+            if (button == "Kirin.kirin") player.transform.position = itachi.transform.position + new Vector3(0, -8, 0);
+            Game.Do("joystick 0 1", "wait " + walk, "joystick 0 0", "wait 1");
+            EnemyHealth enemy = (target == "Itachi" ? itachi : GameObject.Find(target)).GetComponent<EnemyHealth>();
             if (target == "Enemy") enemy.MaxHealth = enemy.CurrentHealth = 5000;
             if (button == "Kirin.kirin") player.GetComponent<Kirin>().timer = 0;
             int before = enemy.CurrentHealth;
