@@ -1,0 +1,144 @@
+using System;
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+namespace Tests
+{
+    public class EnemyAttackTests
+    {
+        /// <summary>Steps frame by frame until the condition holds, for at most the given seconds.</summary>
+        private static bool Within(float seconds, Func<bool> condition)
+        {
+            for (float t = 0; t < seconds && !condition(); t += Engine.FrameTime) Game.Do("wait 0.01");
+            return condition();
+        }
+
+        /// <summary>Puts away every other enemy, as if out of sight: the scene runs lighter.</summary>
+        private static void Only(params GameObject[] kept)
+        {
+            foreach (GameObject e in GameObject.FindGameObjectsWithTag("Enemy"))
+                if (Array.IndexOf(kept, e) < 0) e.SetActive(false);
+        }
+
+        /// <summary>An object of the scene, active or resting in its camp.</summary>
+        private static GameObject Named(string name) => Engine.Objects.First(g => g.name == name);
+
+        /// <summary>The Player steps 35 from the ninja's camp, aslant: within its 40, beyond the other camps' and
+        /// the ninja's chase radius of 30.</summary>
+        private static GameObject Visit(string ninja)
+        {
+            GameObject enemy = Named(ninja);
+            GameObject.Find("Player").transform.position = enemy.transform.parent.parent.position + new Vector3(25, 25, 0);
+            Game.Do("wait 0.05");
+            return enemy;
+        }
+
+        private static int Health(GameObject target) =>
+            target.GetComponent<PlayerHealth>()?.playerCurrentHealth ?? target.GetComponent<EnemyHealth>().CurrentHealth;
+
+        // The attacker holds its ground (Ai off), alone, and the Player waits 25 away, out of reach, until the attack
+        // is ready; then the Player steps to (dx, dy) from it. The attack's object appears, then the victim's health
+        // drops, or, when a wall (Mapa) is in the way, the shot is destroyed and does no harm.
+        [Theory]
+        [InlineData("main", "Vegeta", "Vegeta(Clone)", "Player", 6, -8, 13, "Galic(Clone)", true)]
+        [InlineData("main", "Jess & Butter", "Jess(Clone)", "Player", 6, -8, 4, "Blast(Clone)", true)]
+        [InlineData("main", "Jess & Butter", "Butter(Clone)", "Player", 6, -8, 5, "KiBlast(Clone)", true)]
+        [InlineData("main", "Ginyu", "Ginyu(Clone)", "Player", 6, -8, 3, "Freeze(Clone)", true)]
+        [InlineData("main", "Freeza Final", "FreezaFinal(Clone)", "Player", 6, -8, 8, "Freezadisc(Clone)", true)]
+        [InlineData("main", "Freeza Final Power", "FreezaFinalPower(Clone)", "Player", 6, -8, 20, "Deathball(Clone)", true)]
+        [InlineData("Lobby", null, "Itachi", "Player", 10, 0, 5, "Gouka(Clone)", true)]
+        [InlineData("Lobby", null, "AmaterasuNinja", "Player", 10, 0, 5, "Amaterasu(Clone)", true)]
+        [InlineData("Lobby", null, "LeafNinja", "RogueNinja", 0, 20, 5, "BlackFlame(Clone)", true)]
+        [InlineData("Lobby", null, "SuitonNinja", "Player", 0, 10, 5, "Suiton(Clone)", true)]
+        [InlineData("Lobby", null, "SuitonNinja", "Player", 10, -4, 5, "Suiton(Clone)", false)]
+        [InlineData("Lobby", null, "ChidoriNinja", "Player", 2.1f, 0, 2, "Chidori(Clone)", true)]
+        [InlineData("Lobby", null, "NagashiNinja", "Player", 3, 0, 2, "Nagashi(Clone)", true)]
+        [InlineData("Lobby", null, "ChibakuNinja", "Player", 15, 0, 4, "Chibak(Clone)", true)]
+        [InlineData("Lobby", null, "ShadowNinja", "Player", 6, 0, 11, "Shadow(Clone)", true)]
+        [InlineData("Lobby", null, "HakkeNinja", "Player", 3, 0, 4, "Hakke(Clone)", true)]
+        [InlineData("Lobby", null, "RaiNinja", "Player", 1.5f, 0, 1, "RaiWave(Clone)", true)]
+        [InlineData("Lobby", null, "ShinraNinja", "Player", 3, 0, 2, "ShinraWave(Clone)", true)]
+        [InlineData("Lobby", null, "BoneNinja", "Player", 2.5f, 0, 7, "BoneCry(Clone)", true)]
+        [InlineData("Lobby", null, "SandNinja", "Player", 3, 0, 3, "SandWave(Clone)", true)]
+        [InlineData("Lobby", null, "KaitenNinja", "Player", 2.2f, 0, 2, "Kait(Clone)", true)]
+        public void RangedAttacksFireWhenInRangeAndReadyAndHurtWhatTheyHit(string scene, string wave, string attacker, string victim,
+            float dx, float dy, float ready, string attack, bool hits)
+        {
+            Game.Start(scene);
+            if (wave != null)
+            {
+                WaveControler.waveNumber = wave;
+                Game.Do("click Respawn WaveControler.Next", "wait 0.05");
+            }
+            GameObject enemy = Named(attacker), player = GameObject.Find("Player"), target = Named(victim);
+            if (enemy.GetComponent<Ai>() is Ai ai) ai.enabled = false;
+            player.transform.position = enemy.transform.position + new Vector3(25, 0, 0);
+            Game.Do("wait 0.05");
+            Only(enemy, target);
+            Game.Do($"wait {ready}");
+            player.transform.position = enemy.transform.position + new Vector3(dx, dy, 0);
+            int before = Health(target);
+
+            Assert.True(Within(20, () => GameObject.Find(attack) != null));
+            if (hits) Assert.True(Within(10, () => Health(target) < before));
+            else
+            {
+                Assert.True(Within(3, () => GameObject.Find(attack) == null));
+                Assert.True(Health(target) >= before);
+            }
+        }
+
+        // The Player visits the camps of the phase scripts in turn (the other enemies put away); each script
+        // switches its enemy's mode, speed, health or clones on its own clock.
+        [Fact]
+        public void PhasesSwitchTheirEnemysModeSpeedHealthOrClones()
+        {
+            Game.Start("Lobby");
+            Only();
+            T Of<T>(string ninja) => Named(ninja).GetComponent<T>();
+            GameObject player = GameObject.Find("Player");
+
+            Visit("Karin");
+            Game.Do("click Sasuke EnemyHealth.HurtEnemy 50", "click Juugo EnemyHealth.HurtEnemy 30", "wait 0.05");
+            Assert.Equal(("JuugoSennin", -10), (Of<Animator>("Juugo").runtimeAnimatorController.name, Of<Ai>("Juugo").minSpeed));
+            Game.Do("wait 1");
+            Assert.True(Of<EnemyHealth>("Sasuke").CurrentHealth > 60);
+            Assert.Equal((0f, "Juugo", -5), (Of<Ai>("Sasuke").moveSpeed, Of<Animator>("Juugo").runtimeAnimatorController.name, Of<Ai>("Juugo").minSpeed));
+
+            // The Player's Kirin turns on Itachi's Susanoo.
+            GameObject itachi = Visit("Itachi");
+            itachi.GetComponent<SusanoItachi>().Kirin = true;
+            player.transform.position = itachi.transform.position + new Vector3(2, 0, 0);
+            int playerHealth = Health(player);
+            Game.Do("wait 1.05");
+            Assert.NotNull(GameObject.Find("Susanoo"));
+            Assert.False(Of<MakenkoGun>("Itachi").enabled || Of<RapidKiEnemy>("Itachi").enabled);
+            Assert.InRange(Health(itachi), 560, 575);
+            Assert.True(Health(player) <= playerHealth - 100);
+
+            Visit("FastNinja");
+            Assert.True(Within(5, () => Of<Befaster>("FastNinja").ativo && Of<Ai>("FastNinja").moveSpeed == 10));
+            Assert.Equal("FastNinjaRun", Of<Animator>("FastNinja").runtimeAnimatorController.name);
+            Assert.True(Within(5, () => !Of<Befaster>("FastNinja").ativo && Of<Ai>("FastNinja").moveSpeed == 4));
+            Visit("SusanoNinja");
+            Assert.True(Within(7, () => GameObject.Find("Susano") != null));
+            Assert.True(Within(11, () => GameObject.Find("Susano") == null));
+            Akimichi akimichi = Visit("AkimichiNinja").GetComponent<Akimichi>();
+            Assert.Equal(2, akimichi.transform.localScale.x);
+            Assert.True(Within(11, () => akimichi.size || akimichi.faster));
+            Assert.True(akimichi.size ? akimichi.transform.localScale.x == 5 : Of<Ai>("AkimichiNinja").moveSpeed == 8);
+            Visit("Summoner");
+            Assert.True(Within(6, () => GameObject.Find("Summon(Clone)") != null));
+            Visit("BunshinNinja");
+            Assert.True(Within(7, () => GameObject.FindGameObjectsWithTag("Enemy").Count(e => e.name == "Bunshin(Clone)") == 2));
+
+            Armor armor = Visit("ArmorNinja").GetComponent<Armor>();
+            Assert.True(Within(26, () => armor.Opa));
+            Game.Do("click ArmorNinja EnemyHealth.HurtEnemy 50", "wait 0.05");
+            Assert.Equal((300, 0f), (Health(armor.gameObject), Of<Ai>("ArmorNinja").moveSpeed));
+            Visit("CocoonNinja");
+            Assert.True(Within(31, () => GameObject.Find("Cocoon(Clone)") != null));
+        }
+    }
+}
