@@ -5,8 +5,8 @@ namespace Play
     /// <summary>Enemy ranged attacks (J16) and enemy phases and helpers (J17).</summary>
     public static partial class Scenes
     {
-        /// <summary>The wave bosses' guns, each on the boss whose wave has no helpers to get in the way, but
-        /// Raditz's; each fires from the boss itself.</summary>
+        /// <summary>The wave bosses' guns (Raditz's Makenko, Vegeta's Galic, Jess's blasts, Butter's rapid ki, Ginyu's
+        /// Freeze, Freeza's discs, Freeza Power's Death Ball), each firing from the boss itself.</summary>
         private static void MainEnemyAttacks(WaveScene scene)
         {
             GameObject trail = KiTrail();
