@@ -272,7 +272,7 @@ namespace Play
             Add<KarinHeal>(karin, k =>
             {
                 k.Kaarin = karin;
-                k.Sasuke = Ninja("Sasuke", 100, team, -3);
+                k.Sasuke = Ninja("TakaSasuke", 100, team, -3);
                 k.Suigetsu = Ninja("Suigetsu", 100, team, 3);
                 k.Juugo = juugo;
             });
@@ -305,14 +305,6 @@ namespace Play
             Add<Makenko>(Shot(name), m => { m.fatorDano = 1; m.Trail = trail; });
 
         private static GameObject KiTrail() => Effect("KiTrail", 0.1f);
-
-        /// <summary>A template of a passing effect or sound, gone after its lifetime.</summary>
-        private static GameObject Effect(string name, float lifetime)
-        {
-            GameObject effect = Prefab(name);
-            Add<DestroyOverTime>(effect, d => d.timeToDestroy = lifetime);
-            return effect;
-        }
 
         /// <summary>A push that swells from the ninja (ScaleMore) and hurts what it reaches.</summary>
         private static GameObject PushWave(string name, float radius)

@@ -36,7 +36,7 @@ namespace Play
             Add<Teleport>(sasuke, t => { t.Sasuke = true; t.SharinRin = Prefab("SharinRin"); t.timeToTel = 2; t.timeBetweenTele = 0.3f; });
             Add<Nagashi>(sasuke, n => { n.Player = player; n.minDamage = 30; n.maxDamage = 60; });
 
-            GameObject itachi = Boss("Itachi", -200, 100);
+            GameObject itachi = Boss("TsukuyomiItachi", -200, 100);
             GameObject tsukuyomi = Panel("Tsukuyomi", false);
             Add<tsukiome>(itachi, t => { t.MinTime = 2; t.MaxTime = 4; t.TempoAnim = 1.5f; t.Imagem = tsukuyomi; });
 

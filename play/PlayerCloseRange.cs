@@ -16,7 +16,7 @@ namespace Play
         {
             Add<NarutoTeleport>(player, t => { t.StaminaCusto = 20; t.Delay = 3; t.TempoTele = 0.5f; t.fator = 3; });
 
-            GameObject hakke = CloseRangeEffect("Hakkeshou", 4);
+            GameObject hakke = Effect("Hakkeshou", 4);
             GameObject sound = Prefab("HakkeSound");
             Add<AudioSource>(sound, a => a.clip = new AudioClip("Hakke"));
             Add<DestroyOverTime>(sound, d => d.timeToDestroy = 0.5f);
@@ -32,9 +32,9 @@ namespace Play
             Add<Rigidbody2D>(ura);
             Add<UraHenge>(player, u =>
             {
-                u.UraaHenge = ura; u.UraAtak = CloseRangeEffect("UraAtak", 3); u.StaminaCusto = 40; u.Delay = 5; u.tempo = 6; u.fator = 3;
+                u.UraaHenge = ura; u.UraAtak = Effect("UraAtak", 3); u.StaminaCusto = 40; u.Delay = 5; u.tempo = 6; u.fator = 3;
             });
-            Add<Paralize>(player, p => { p.Terra = CloseRangeEffect("Terra", 0); p.DistanceToUse = 3; p.chakra = 10; });
+            Add<Paralize>(player, p => { p.Terra = Effect("Terra", 0); p.DistanceToUse = 3; p.chakra = 10; });
 
             GameObject hud = GameObject.Find("HUD");
             Add<ISANAMI>(player, i => { i.Kabuto = IsanamiKabuto(player); i.Texto = Label("IzanamiTimer", "", hud); i.timer = 10; });
@@ -54,15 +54,6 @@ namespace Play
                 b.StaminaCost = 40;
                 b.time = 10;
             });
-        }
-
-        /// <summary>A technique's look: a template that lasts the given seconds (0: until its technique removes it).</summary>
-        private static GameObject CloseRangeEffect(string name, float seconds)
-        {
-            GameObject effect = Prefab(name);
-            Add<Animator>(effect, a => a.runtimeAnimatorController = new RuntimeAnimatorController(name));
-            if (seconds > 0) Add<DestroyOverTime>(effect, d => d.timeToDestroy = seconds);
-            return effect;
         }
 
         /// <summary>A clone or summon template: tag Ally, it walks to the nearest enemy (Ai) and hits it (HurtPlayer);
@@ -130,7 +121,7 @@ namespace Play
                 h.maxDamageToGive = 40;
                 h.timetoatack = 1;
             });
-            GameObject trail = CloseRangeEffect("KabutoTrail", 0.2f);
+            GameObject trail = Effect("KabutoTrail", 0.2f);
             Add<MakenkoGun>(kabuto, g =>
             {
                 g.makenko = Add<Makenko>(Shot("Makenko"), m => { m.Trail = trail; m.fatorDano = 1; });
@@ -145,7 +136,7 @@ namespace Play
                 g.blastSpeed = 8;
                 (g.minTime, g.maxTime) = (5, 8);
             });
-            Add<CHibaku>(kabuto, c => { c.Chibak = CloseRangeEffect("Chibaku", 2); c.Player = player; c.tempo = 10; c.ChibakuDamage = 100; });
+            Add<CHibaku>(kabuto, c => { c.Chibak = Effect("Chibaku", 2); c.Player = player; c.tempo = 10; c.ChibakuDamage = 100; });
             Add<SenniK>(kabuto, s =>
             {
                 s.Normal = kabuto.GetComponent<Animator>().runtimeAnimatorController;

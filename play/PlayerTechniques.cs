@@ -37,17 +37,8 @@ namespace Play
             });
         }
 
-        /// <summary>An effect template that goes away by itself after the given seconds.</summary>
-        private static GameObject TechniqueEffect(string name, float lifetime)
-        {
-            GameObject effect = Prefab(name);
-            Add<Animator>(effect, a => a.runtimeAnimatorController = new RuntimeAnimatorController(name));
-            Add<DestroyOverTime>(effect, d => d.timeToDestroy = lifetime);
-            return effect;
-        }
-
         /// <summary>The ninja projectile techniques of the Lobby's Player, each fired by its button, with the templates
-        /// they copy; Kirin's countdown on the HUD and the Itachi it strikes.</summary>
+        /// they copy; Kirin's countdown on the HUD and the Itachi it strikes (EnemyAttacks.cs points it at the Itachi there).</summary>
         private static void LobbyProjectiles(GameObject player)
         {
             Transform at = player.transform;
@@ -55,7 +46,7 @@ namespace Play
             Add<Animator>(chidorin, a => a.runtimeAnimatorController = new RuntimeAnimatorController("Chidorin"));
             chidorin.SetActive(false);
             // The Chidori stays in the Player's hand (tag Chidori, which shells and other Chidoris know) until it hits.
-            GameObject chidori = TechniqueEffect("Chidori", 2);
+            GameObject chidori = Effect("Chidori", 2);
             chidori.tag = "Chidori";
             Body(chidori, 1);
             Add<Chidori>(player, c =>
@@ -68,7 +59,7 @@ namespace Play
             });
 
             AmaterasuJustsu blackFlame = Add<AmaterasuJustsu>(Shot("Amaterasu"), j => { j.minDamageToGive = 2; j.maxDamageToGive = 5; });
-            GameObject sharingan = TechniqueEffect("SharinganEffect", 1);
+            GameObject sharingan = Effect("SharinganEffect", 1);
             Add<Amaterasu>(player, a =>
             {
                 a.Amaterasus = blackFlame;
@@ -95,7 +86,7 @@ namespace Play
                 s.timeToClick = 3;
             });
 
-            GameObject trail = TechniqueEffect("ShotTrail", 0.1f);
+            GameObject trail = Effect("ShotTrail", 0.1f);
             Add<Shurikens>(player, s =>
             {
                 s.kiblast = Add<Kiblast>(Shot("Shuriken"), k => k.Trail = trail);
@@ -133,7 +124,7 @@ namespace Play
             Body(deus, 3, false);
             Add<touchDamage>(deus);
             Add<DeusDaMorte>(player, d => { d.Deus = deus; d.StaminaDown = 50; d.HealthDown = 100; d.Dano = 80; });
-            GameObject oodama = TechniqueEffect("Oodama", 3);
+            GameObject oodama = Effect("Oodama", 3);
             Body(oodama, 1, false);
             Add<touchDamage>(oodama, t => t.Damage = 40);
             Add<Create>(player, c => { c.Oodama = oodama; c.Stamina = 20; });
@@ -143,46 +134,8 @@ namespace Play
             {
                 k.timer = 70;
                 k.Number = Label("KirinTimer", "", GameObject.Find("HUD"));
-                k.kiriin = TechniqueEffect("KirinBolt", 2);
-                k.Itachi = SparringItachi(player);
+                k.kiriin = Effect("KirinBolt", 2);
             });
-        }
-
-        /// <summary>The Itachi that Kirin strikes, far east of the lobby: an RPG enemy that counts for no mission, whose
-        /// Susanoo SusanoItachi shows while Kirin lasts. His guns are J16's (EnemyAttacks.cs); here they are in place
-        /// but switched off, so he only walks. The Itachi of EnemyAttacks.cs takes his place as Kirin's target.</summary>
-        private static GameObject SparringItachi(GameObject player)
-        {
-            GameObject spawnController = Prefab("SpawnController");
-            Add<ContrOlrena>(spawnController);
-            GameObject itachi = Obj("SparringItachi", 145, -61, "Enemy");
-            Body(itachi);
-            Add<Animator>(itachi, a => a.runtimeAnimatorController = new RuntimeAnimatorController("Itachi"));
-            RectTransform bar = Panel("EnemyHealthBar", true, itachi).GetComponent<RectTransform>();
-            Add<EnemyHealth>(itachi, e =>
-            {
-                e.RPG = true;
-                e.EnemyRpgNaoConta = true;
-                e.Player = player;
-                e.MaxHealth = 600;
-                e.enemyPos = itachi.transform;
-                e.healthBar = bar;
-                e.SpawnController = spawnController;
-            });
-            Add<Ai>(itachi, a => { a.distanceToGo = 30; a.moveSpeed = 2; a.minSpeed = 2; a.maxSpeed = 4; a.timeBetweenMove = 1; });
-            GameObject susanoo = Obj("Susanoo", parent: itachi);
-            Body(susanoo, 1.5f, false);
-            Add<Animator>(susanoo, a => a.runtimeAnimatorController = new RuntimeAnimatorController("Susanoo"));
-            susanoo.SetActive(false);
-            Add<SusanoItachi>(itachi, s =>
-            {
-                s.Sasuke = player;
-                s.Susanoo = susanoo;
-                s.Gouka = Add<MakenkoGun>(itachi, g => g.enabled = false);
-                s.kunai = Add<MakenkoGun>(itachi, g => g.enabled = false);
-                s.House = Add<RapidKiEnemy>(itachi, r => r.enabled = false);
-            });
-            return itachi;
         }
     }
 }

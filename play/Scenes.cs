@@ -47,6 +47,15 @@ namespace Play
             return go;
         }
 
+        /// <summary>A blank effect template (an animated placeholder) that removes itself after the given seconds (0: never).</summary>
+        public static GameObject Effect(string name, float seconds)
+        {
+            GameObject effect = Prefab(name);
+            Add<Animator>(effect, a => a.runtimeAnimatorController = new RuntimeAnimatorController(name));
+            if (seconds > 0) Add<DestroyOverTime>(effect, d => d.timeToDestroy = seconds);
+            return effect;
+        }
+
         public static T Add<T>(GameObject go, Action<T> set = null) where T : Component
         {
             T c = go.AddComponent<T>();

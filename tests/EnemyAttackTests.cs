@@ -98,13 +98,16 @@ namespace Tests
             Only();
             T Of<T>(string ninja) => Named(ninja).GetComponent<T>();
             GameObject player = GameObject.Find("Player");
+            // Kirin's countdown would drain the Player's stamina (and, through the modes' low-stamina toggles, its
+            // health) over this long walk; it stays off here.
+            player.GetComponent<Kirin>().enabled = false;
 
             Visit("Karin");
-            Game.Do("click Sasuke EnemyHealth.HurtEnemy 50", "click Juugo EnemyHealth.HurtEnemy 30", "wait 0.05");
+            Game.Do("click TakaSasuke EnemyHealth.HurtEnemy 50", "click Juugo EnemyHealth.HurtEnemy 30", "wait 0.05");
             Assert.Equal(("JuugoSennin", -10), (Of<Animator>("Juugo").runtimeAnimatorController.name, Of<Ai>("Juugo").minSpeed));
             Game.Do("wait 1");
-            Assert.True(Of<EnemyHealth>("Sasuke").CurrentHealth > 60);
-            Assert.Equal((0f, "Juugo", -5), (Of<Ai>("Sasuke").moveSpeed, Of<Animator>("Juugo").runtimeAnimatorController.name, Of<Ai>("Juugo").minSpeed));
+            Assert.True(Of<EnemyHealth>("TakaSasuke").CurrentHealth > 60);
+            Assert.Equal((0f, "Juugo", -5), (Of<Ai>("TakaSasuke").moveSpeed, Of<Animator>("Juugo").runtimeAnimatorController.name, Of<Ai>("Juugo").minSpeed));
 
             // The Player's Kirin turns on Itachi's Susanoo.
             GameObject itachi = Visit("Itachi");
@@ -112,7 +115,7 @@ namespace Tests
             player.transform.position = itachi.transform.position + new Vector3(2, 0, 0);
             int playerHealth = Health(player);
             Game.Do("wait 1.05");
-            Assert.NotNull(GameObject.Find("Susanoo"));
+            Assert.True(itachi.transform.Find("Susanoo").gameObject.activeSelf);
             Assert.False(Of<MakenkoGun>("Itachi").enabled || Of<RapidKiEnemy>("Itachi").enabled);
             Assert.InRange(Health(itachi), 560, 575);
             Assert.True(Health(player) <= playerHealth - 100);

@@ -35,7 +35,7 @@ namespace Tests
             Assert.InRange(Distance(sasuke), 0, 7.1f);
 
             // tsukiome: a dash, then the grab holds the player under the Tsukuyomi image and takes 170.
-            tsukiome itachi = Visit("Itachi").GetComponent<tsukiome>();
+            tsukiome itachi = Visit("TsukuyomiItachi").GetComponent<tsukiome>();
             for (int i = 0; i < 40 && !itachi.Atk; i++) Game.Do("wait 0.1");
             Vector3 held = Player.transform.position;
             int health = Health;
