@@ -291,15 +291,6 @@ namespace Play
                 g.firePoint = g.Enempoint = enemy.transform;
             });
 
-        /// <summary>A projectile template: a body that flies, its collider and its animator.</summary>
-        private static GameObject Shot(string name, float radius = 0.5f)
-        {
-            GameObject shot = Prefab(name);
-            Body(shot, radius);
-            Add<Animator>(shot, a => a.runtimeAnimatorController = new RuntimeAnimatorController(name));
-            return shot;
-        }
-
         /// <summary>A shot that Makenko flies, at full damage, leaving a trail.</summary>
         private static Makenko KiShot(string name, GameObject trail) =>
             Add<Makenko>(Shot(name), m => { m.fatorDano = 1; m.Trail = trail; });

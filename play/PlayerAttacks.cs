@@ -5,15 +5,6 @@ namespace Play
     /// <summary>The templates the player's basic shots copy (J10) and the character whose Susano mirrors an Ai (J8).</summary>
     public static partial class Scenes
     {
-        /// <summary>A shot template: tag Ki, a small body and its placeholder animation.</summary>
-        private static GameObject Shot(string name)
-        {
-            GameObject shot = Prefab(name, "Ki");
-            Body(shot, 0.3f);
-            Add<Animator>(shot, a => a.runtimeAnimatorController = new RuntimeAnimatorController(name));
-            return shot;
-        }
-
         /// <summary>The ki blast of wave mode, leaving a short-lived trail behind it.</summary>
         private static Kiblast KiblastPrefab()
         {

@@ -47,6 +47,16 @@ namespace Play
             return go;
         }
 
+        /// <summary>A projectile template: tag Ki (shots pass through each other), a body that flies, its collider
+        /// and its placeholder animation.</summary>
+        public static GameObject Shot(string name, float radius = 0.3f)
+        {
+            GameObject shot = Prefab(name, "Ki");
+            Body(shot, radius);
+            Add<Animator>(shot, a => a.runtimeAnimatorController = new RuntimeAnimatorController(name));
+            return shot;
+        }
+
         /// <summary>A blank effect template (an animated placeholder) that removes itself after the given seconds (0: never).</summary>
         public static GameObject Effect(string name, float seconds)
         {
