@@ -76,12 +76,9 @@ namespace Play
         /// and reach), seven to a row: the ranged attacks (J16), then the phases and helpers (J17). A camp's ninjas
         /// rest (inactive) until the Player comes within 40 of it (Options), like enemies out of sight, so their
         /// clocks start when the Player arrives. They count for no mission.</summary>
-        private static void LobbyEnemyAttacks(GameObject player)
+        private static void LobbyEnemyAttacks(GameObject player, MissionEnemies enemies)
         {
             GameObject trail = KiTrail();
-            GameObject spawnController = Prefab("SpawnController");
-            Add<ContrOlrena>(spawnController);
-            var enemies = new MissionEnemies(player, spawnController, GameObject.Find("KidnappedGenin"));
             int camps = 0;
             GameObject Camp(string name)
             {

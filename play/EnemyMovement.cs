@@ -16,12 +16,9 @@ namespace Play
         /// <summary>ActiveNearby on the Player keeps the enemies within 60 units on and the others off. The ninja
         /// bosses stand each at its own place, 100 apart in a row 140 below the lobby, with the mission enemies'
         /// body, health, walk and blow, and the movement or contact script of their own.</summary>
-        private static void LobbyEnemyMovement(GameObject player)
+        private static void LobbyEnemyMovement(GameObject player, MissionEnemies enemies)
         {
             Add<ActiveNearby>(player);
-            GameObject spawnController = Prefab("SpawnController");
-            Add<ContrOlrena>(spawnController);
-            var enemies = new MissionEnemies(player, spawnController, GameObject.Find("KidnappedGenin"));
             GameObject Boss(string name, float x, int health, bool fighter = true) =>
                 enemies.Place(Obj(name + "Place", x, -200).transform, name, 1, health, fighter)[0];
             GameObject Part(GameObject boss, string name, float radius)

@@ -6,16 +6,13 @@ namespace Play
     {
         /// <summary>Missoes' screens and the places its buttons send the Player to, each with the enemies its
         /// mission text names. Places lie 100 apart and far from the lobby, beyond the enemies' chase radius (30).</summary>
-        private static void LobbyMissions(GameObject player)
+        private static MissionEnemies LobbyMissions(GameObject player, GameObject spawnController)
         {
             Missoes missoes = player.GetComponent<Missoes>();
             missoes.ScreenMission = MissionScreen("ScreenMission", "Missions: D C B A");
             missoes.ScreenRank = MissionScreen("ScreenRank", "Rank exams: Genin Chunnin Jounin Anbu");
             missoes.ScreenBattle = MissionScreen("ScreenBattle", "Chunnin exam battle");
             missoes.Closes = MissionScreen("Closes", "Heal Close");
-
-            GameObject spawnController = Prefab("SpawnController");
-            Add<ContrOlrena>(spawnController);
 
             // The kidnapped Genins are the Ally that every enemy's Ai and HurtPlayer need in the scene. Their
             // kidnapper has no Ai and holds its post 9 units off, and the other places lie 400 away, so no enemy
@@ -86,6 +83,7 @@ namespace Play
             missoes.A4 = enemies.Mission("A4", 300, 600, "KageSon", 1, 1000);
             missoes.A5 = enemies.Mission("A5", 400, 600, "InnocentJounin", 1, 1000);
             missoes.A6 = enemies.Mission("A6", 500, 600, "RainSpy", 5, 1000);
+            return enemies;
         }
 
         private static GameObject MissionScreen(string name, string text)

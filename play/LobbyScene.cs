@@ -16,14 +16,18 @@ namespace Play
             LobbyHud(player, dados);
             LobbyCreator(dados, player);
             LobbyPlaces(player);
-            LobbyEnemy(player);
-            LobbyMissions(player);
+            // One SpawnController template (ContrOlrena) takes every fallen RPG enemy and brings it back.
+            GameObject spawnController = Prefab("SpawnController");
+            Add<ContrOlrena>(spawnController);
+            LobbyEnemy(player, spawnController);
+            MissionEnemies enemies = LobbyMissions(player, spawnController);
             Body(Obj("RestoreHp", 48, -61, "RestoreHp"), rigidbody: false);
             Body(Obj("RestoreStamina", 42, -61, "RestoreStamina"), rigidbody: false);
             LobbyTechniques(player);
-            LobbyEnemyMovement(player);
-            LobbyEnemyAttacks(player);
-            World("Lobby");
+            LobbyEnemyMovement(player, enemies);
+            LobbyEnemyAttacks(player, enemies);
+            LobbyWorld(player, spawnController);
+            TileMap();
         }
 
         /// <summary>The Player at the spawn point Dados.Creation uses, with a new character's values, its Hair,
@@ -207,10 +211,8 @@ namespace Play
 
         /// <summary>An RPG enemy near the spawn point, with its health bar; a death hands it to a SpawnController
         /// (ContrOlrena) that brings it back.</summary>
-        private static void LobbyEnemy(GameObject player)
+        private static void LobbyEnemy(GameObject player, GameObject spawnController)
         {
-            GameObject spawnController = Prefab("SpawnController");
-            Add<ContrOlrena>(spawnController);
             GameObject enemy = Obj("Enemy", 45, -56, "Enemy");
             Body(enemy);
             RectTransform bar = Panel("EnemyHealthBar", true, enemy).GetComponent<RectTransform>();

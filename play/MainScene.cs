@@ -32,7 +32,7 @@ namespace Play
             MainTechniques(scene);
             MainEnemyMovement(scene);
             MainEnemyAttacks(scene);
-            World(stage ?? "main");
+            WaveWorld();
         }
 
         /// <summary>The places the spawners, revives and wave ends send characters to.</summary>

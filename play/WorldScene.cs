@@ -6,18 +6,6 @@ namespace Play
 {
     public static partial class Scenes
     {
-        /// <summary>World and HUD objects (J18) and the tile map (J19) of a scene, added after its core objects.</summary>
-        private static void World(string scene)
-        {
-            GameObject player = GameObject.Find("Player");
-            if (scene == "Lobby")
-            {
-                LobbyWorld(player);
-                TileMap();
-            }
-            else WaveWorld();
-        }
-
         /// <summary>Wave mode's HUD: the battle music with a countdown of the endless mode's 25 s, and the damage number.</summary>
         private static void WaveWorld()
         {
@@ -32,10 +20,8 @@ namespace Play
         }
 
         /// <summary>The RPG world: the chicken and its respawn, fog, spawners, the shop and mission board panels, the damage number.</summary>
-        private static void LobbyWorld(GameObject player)
+        private static void LobbyWorld(GameObject player, GameObject spawnController)
         {
-            GameObject spawnController = Prefab("SpawnController");
-            Add<ContrOlrena>(spawnController);
             GameObject chicken = Chicken(Obj("Galinha", 30, 20, "Enemy"), player, spawnController);
             GameObject chickenPrefab = Chicken(Prefab("Galinha", "Enemy"), player, spawnController);
             // firstPos as the inspector holds it: the chicken's spot, where the first one also appears.
