@@ -141,7 +141,7 @@ namespace Play
                     r.TempoParaRa = 0.5f;
                 });
             });
-            if (player.GetComponent<Kirin>() is Kirin kirin) kirin.Itachi = itachi;
+            player.GetComponent<Kirin>().Itachi = itachi;
 
             GameObject sharingan = Effect("SharinganEffect", 1);
             GameObject amaterasu = Ninja("AmaterasuNinja", 1500, Camp("Amaterasu"));
@@ -193,8 +193,6 @@ namespace Play
             Add<Nagashi>(nagashi);
             Add<Destroy>(nagashi, d => d.time = 1);
             Add<ChidoriNagashi>(Ninja("NagashiNinja", 300, Camp("Nagashi")), c => { c.Nagashi = nagashi; c.Nagas = new GameObject[26]; c.tempo = 4; });
-            // CHibaku ends its hold by asking the Player's Kyuubi6 (J13) whether it is in Sennin mode.
-            if (player.GetComponent<Kyuubi6>() == null) Add<Kyuubi6>(player);
             Add<CHibaku>(Ninja("ChibakuNinja", 300, Camp("Chibaku")), c => { c.Chibak = Effect("Chibak", 3); c.tempo = 4; c.Player = player; c.ChibakuDamage = 100; });
             Add<KageMane>(Ninja("ShadowNinja", 300, Camp("Shadow")), k => k.Mane = Prefab("Shadow"));
             Add<NewHakke>(Ninja("HakkeNinja", 300, Camp("Hakke")), h =>

@@ -5,11 +5,6 @@ namespace Play
     /// <summary>The player's close-range techniques (J12).</summary>
     public static partial class Scenes
     {
-        /// <summary>Wave mode's player has none: every close-range technique is a ninja's.</summary>
-        private static void MainCloseRange(WaveScene scene)
-        {
-        }
-
         /// <summary>The ninja's close-range buttons on the Lobby Player: each strikes the nearest enemy (HurtEnem.enemy)
         /// when it is in range; clones and the summon fight beside the Player; ISANAMI freezes Kabuto.</summary>
         private static void LobbyCloseRange(GameObject player)

@@ -10,7 +10,7 @@ namespace Play
     {
         private static void MainTechniques(WaveScene scene)
         {
-            MainCloseRange(scene);
+            // Wave mode's player has no close-range technique: every one is a ninja's.
             MainModes(scene);
             MainProjectiles(scene);
         }

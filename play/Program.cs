@@ -37,9 +37,7 @@ namespace Play
         {
             Engine.Reset();
             Scenes.Register();
-            SceneManager.LoadScene(scene);
-            Engine.EndOfFrame();
-            Engine.Step();
+            Do("scene " + scene);
         }
 
         /// <summary>Carries out one typed command and returns what it prints.</summary>

@@ -16,11 +16,6 @@ namespace Tests
             return (player, player.GetComponent<Missoes>(), player.GetComponent<PlayerStats>());
         }
 
-        private static void Kill(string enemy, int times)
-        {
-            for (int i = 0; i < times; i++) Game.Do($"click {enemy} EnemyHealth.HurtEnemy 1000", "wait 0.05");
-        }
-
         [Fact]
         public void GeninExamIsWonByKillingTheTenAndTheThirdChunninBattleRoundGivesChunnin()
         {
@@ -29,7 +24,7 @@ namespace Tests
             Game.Do("click Player Missoes.GeninRank", "wait 0.1");
             Assert.Equal(GameObject.Find("MapaExameGenin").transform.position, player.transform.position);
             Assert.Equal((10, true), (missoes.Inimigos, missoes.Exame));
-            Kill("ExamNinja", 10);
+            Game.Kill("ExamNinja", 10);
             Game.Do("wait 0.1");
             Assert.Equal(("Genin", 0, false, 63, 1), (stats.Rank, missoes.Inimigos, missoes.missao, stats.currentExp, stats.Zenni));
             Assert.Equal("Congratulations, you are genin now!", missoes.texto);
@@ -40,7 +35,7 @@ namespace Tests
             {
                 Game.Do("click Player Missoes.ChunninBattle", "wait 0.1");
                 Assert.Equal(GameObject.Find("Arena" + round).transform.position, player.transform.position);
-                Kill("Rival" + round, 1);
+                Game.Kill("Rival" + round, 1);
                 Game.Do("wait 0.1");
                 Assert.Equal(GameObject.Find(round < 3 ? "Arena" : "LobbySpot").transform.position, player.transform.position);
                 Assert.Equal(round < 3 ? "Genin" : "Chunnin", stats.Rank);
@@ -54,7 +49,7 @@ namespace Tests
             Random.InitState(1); // the earth scroll drops 1 time in 4: a seed that brings one within nine kills
             var (player, missoes, _) = Lobby("Genin");
             Game.Do("click Player Missoes.ChunninRank", "wait 3");
-            for (int i = 0; i < 9 && !missoes.PegouPerga; i++) Kill("ForestNinja", 1);
+            for (int i = 0; i < 9 && !missoes.PegouPerga; i++) Game.Kill("ForestNinja", 1);
             Assert.True(missoes.PegouPerga);
             Assert.Null(GameObject.Find("PergaminhoTerra(Clone)"));
             Game.Do("joystick 0 1", "wait 3.5", "joystick 0 0", "wait 0.05");
@@ -71,7 +66,7 @@ namespace Tests
             Assert.Equal(("Pickup the weeds, attack them", 15), (missoes.texto, missoes.Inimigos));
             Assert.Equal(GameObject.Find("D4").transform.position, player.transform.position);
             Game.Do("wait 0.02"); // ActiveNearby switches the weeds on
-            Kill("Weed", 15);
+            Game.Kill("Weed", 15);
             Game.Do("wait 1.2");
             Assert.Equal((false, "You got it!", 20, 40), (missoes.missao, missoes.texto, stats.Zenni, stats.currentExp));
             Assert.Equal(GameObject.Find("LobbySpot").transform.position, player.transform.position);

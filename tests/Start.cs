@@ -15,6 +15,12 @@ namespace Tests
             Play.Program.Start(scene);
         }
 
+        /// <summary>Strikes the named enemy down, the given number of times, a few frames apart.</summary>
+        public static void Kill(string name, int times = 1)
+        {
+            for (int i = 0; i < times; i++) Do($"click {name} EnemyHealth.HurtEnemy 1000", "wait 0.05");
+        }
+
         public static void Do(params string[] commands)
         {
             foreach (string c in commands) Play.Program.Do(c);

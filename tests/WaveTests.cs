@@ -7,11 +7,6 @@ namespace Tests
 {
     public class WaveTests
     {
-        private static void Kill(string name, int times = 1)
-        {
-            for (int i = 0; i < times; i++) Game.Do($"click {name} EnemyHealth.HurtEnemy 1000", "wait 0.05");
-        }
-
         [Fact]
         public void WavesEndOnTheirKillsThroughFreezasSequencesToTheStageEnd()
         {
@@ -20,7 +15,7 @@ namespace Tests
             Game.Do("click Respawn WaveControler.Next", "wait 0.05");
             Assert.NotNull(GameObject.Find("PiccoloBOM(Clone)"));
             player.GetComponent<PlayerHealth>().playerCurrentHealth = 30;
-            Kill("Raditz(Clone)");
+            Game.Kill("Raditz(Clone)");
             Assert.Equal(100, player.GetComponent<PlayerHealth>().playerCurrentHealth);
             Assert.Null(GameObject.Find("PiccoloBOM(Clone)"));
             Assert.NotNull(GameObject.Find("WavePanel"));
@@ -28,12 +23,12 @@ namespace Tests
 
             WaveControler.waveNumber = "Freeza Final";
             Game.Do("click Respawn WaveControler.Next", "wait 0.05");
-            Kill("FreezaFinal(Clone)");
+            Game.Kill("FreezaFinal(Clone)");
             Game.Do("wait 4");
             Assert.True(WaveControler.Ssj1);
             Game.Do("wait 4.2", "click Respawn WaveControler.Next", "wait 0.05");
             Assert.False(WaveControler.Ssj1);
-            Kill("FreezaFinalPower(Clone)");
+            Game.Kill("FreezaFinalPower(Clone)");
             Game.Do("wait 1");
             Assert.True(WaveControler.Endin);
             Assert.NotNull(GameObject.Find("trovao(Clone)"));
@@ -43,7 +38,7 @@ namespace Tests
 
             Game.Do("click Respawn WaveControler.Next", "click Respawn Spawn.Next", "wait 0.05");
             Assert.Equal(10, GameObject.FindGameObjectsWithTag("Enemy").Count(e => e.name == "Yardrat(Clone)"));
-            Kill("Yardrat(Clone)", 10);
+            Game.Kill("Yardrat(Clone)", 10);
             Assert.Equal(1, PlayerPrefs.GetInt("Stage"));
             Assert.NotNull(GameObject.Find("WavePanel"));
 
