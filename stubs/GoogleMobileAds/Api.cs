@@ -35,11 +35,8 @@ namespace GoogleMobileAds.Api
             this.position = position;
         }
 
-        public bool loaded { get; private set; }
-
         public void LoadAd(AdRequest request)
         {
-            loaded = true;
             Debug.Log($"[ads] banner {adUnitId} shown at {position}");
         }
     }

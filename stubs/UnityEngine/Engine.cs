@@ -21,9 +21,9 @@ namespace UnityEngine
         private static readonly List<Routine> routines = new List<Routine>();
         private static readonly HashSet<(Collider2D, Collider2D)> contacts = new HashSet<(Collider2D, Collider2D)>();
         internal static readonly HashSet<(Collider2D, Collider2D)> ignored = new HashSet<(Collider2D, Collider2D)>();
-        private static readonly Dictionary<(Type, string), MethodInfo> methods = new Dictionary<(Type, string), MethodInfo>();
+        private static readonly Dictionary<(Type, string), (MethodInfo method, bool takesArgs)> methods = new Dictionary<(Type, string), (MethodInfo, bool)>();
         private static bool loading;
-        public static int frame;
+        private static int frame;
 
         /// <summary>Where messages, logs and exceptions are printed, as Unity's console would.</summary>
         public static Action<string> Log = Console.WriteLine;
@@ -70,7 +70,7 @@ namespace UnityEngine
             Time.deltaTime = FrameTime * Time.timeScale;
             Time.time += Time.deltaTime;
             Physics();
-            var behaviours = ActiveObjects().SelectMany(g => g.components.OfType<MonoBehaviour>().ToList()).ToList();
+            var behaviours = ActiveObjects().SelectMany(g => g.components.OfType<MonoBehaviour>()).ToList();
             foreach (MonoBehaviour b in behaviours)
                 if (Runs(b) && !b.started) { b.started = true; Send(b, "Start"); }
             foreach (MonoBehaviour b in behaviours)
@@ -99,23 +99,24 @@ namespace UnityEngine
 
         // ---- messages ----
 
-        private static MethodInfo Find(Type type, string name)
+        private static (MethodInfo method, bool takesArgs) Find(Type type, string name)
         {
-            if (methods.TryGetValue((type, name), out MethodInfo m)) return m;
+            if (methods.TryGetValue((type, name), out var found)) return found;
+            MethodInfo m = null;
             for (Type t = type; t != null && m == null; t = t.BaseType)
                 m = t.GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly)
                     .FirstOrDefault(x => x.Name == name);
-            return methods[(type, name)] = m;
+            return methods[(type, name)] = (m, m != null && m.GetParameters().Length > 0);
         }
 
         /// <summary>Calls a message by name whatever its access; an exception is printed and the frame goes on.</summary>
-        public static void Send(MonoBehaviour target, string message, params object[] args)
+        internal static void Send(MonoBehaviour target, string message, params object[] args)
         {
-            MethodInfo m = Find(target.GetType(), message);
+            var (m, takesArgs) = Find(target.GetType(), message);
             if (m == null) return;
             try
             {
-                m.Invoke(target, m.GetParameters().Length == 0 ? null : args);
+                m.Invoke(target, takesArgs ? args : null);
             }
             catch (TargetInvocationException e)
             {
