@@ -55,8 +55,8 @@ namespace Play
 
             missoes.D1 = enemies.Mission("D1", 0, 300, "Bat", 5, 50);
             missoes.D2 = enemies.Mission("D2", 100, 300, "KunaiThief", 1, 50);
-            missoes.D3 = enemies.Mission("D3", 200, 300, "Bomb", 7, 1, false);
-            foreach (GameObject bomb in enemies.Placed) Add<MissaoBOmba>(bomb);
+            missoes.D3 = Obj("D3", 200, 300).transform;
+            foreach (GameObject bomb in enemies.Place(missoes.D3, "Bomb", 7, 1, false)) Add<MissaoBOmba>(bomb);
             missoes.D4 = enemies.Mission("D4", 300, 300, "Weed", 15, 20, false);
             missoes.D5 = enemies.Mission("D5", 400, 300, "BunshinMaker", 1, 50);
             missoes.D6 = enemies.Mission("D6", 500, 300, "Rogue", 3, 50);
@@ -100,9 +100,6 @@ namespace Play
         {
             private readonly GameObject player, spawnController, hostage, hitMark;
 
-            /// <summary>The enemies the last call placed.</summary>
-            public GameObject[] Placed;
-
             public MissionEnemies(GameObject player, GameObject spawnController, GameObject hostage)
             {
                 this.player = player;
@@ -122,7 +119,7 @@ namespace Play
             /// <summary>count enemies in a ring around the place (radius 5, or the given one).</summary>
             public GameObject[] Place(Transform place, string name, int count, int health, bool fighter = true, float radius = 5)
             {
-                Placed = new GameObject[count];
+                var placed = new GameObject[count];
                 for (int i = 0; i < count; i++)
                 {
                     float angle = 2 * System.MathF.PI * i / count;
@@ -147,9 +144,9 @@ namespace Play
                         Add<Ai>(enemy, a => { a.distanceToGo = 30; a.moveSpeed = 2; a.minSpeed = 2; a.maxSpeed = 4; a.timeBetweenMove = 1; });
                         Add<HurtPlayer>(enemy, Hit);
                     }
-                    Placed[i] = enemy;
+                    placed[i] = enemy;
                 }
-                return Placed;
+                return placed;
             }
 
             /// <summary>HurtPlayer's fields: the player, the hostage as the Ally and foe it looks for, the blow's
