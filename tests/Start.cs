@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.IO;
 using UnityEngine;
 using Xunit;
@@ -9,8 +10,13 @@ namespace Tests
     /// <summary>A fresh start of play in the given scene, with an empty PlayerPrefs file of its own.</summary>
     public static class Game
     {
+        /// <summary>The exceptions the scripts threw since the last Start, as the engine printed them.</summary>
+        public static readonly List<string> Errors = new List<string>();
+
         public static void Start(string scene)
         {
+            Errors.Clear();
+            Engine.Log = line => { if (line.Contains("Exception:")) Errors.Add(line); System.Console.WriteLine(line); };
             PlayerPrefs.path = Path.Combine(Path.GetTempPath(), "prefs-" + System.Guid.NewGuid() + ".txt");
             Play.Program.Start(scene);
         }
