@@ -74,11 +74,12 @@ public class AmaterasuEnemy : MonoBehaviour
         PlayerT = player;
         Timer += Time.deltaTime;
 
-        // An ally caster only aims at the nearest "Enemy"; if none exists Enemy is null and the
-        // distance call throws.
+        // An ally caster only aims at the nearest "Enemy"; if none exists Enemy is null and it
+        // waits.
         if (Allybool == true)
         {
             FindClosestEnemy();
+            if (Enemy == null) return;
             targetDistance = Vector2.Distance(Enemy.transform.position, transform.position);
 
             AttEnemy = true;
@@ -88,13 +89,14 @@ public class AmaterasuEnemy : MonoBehaviour
 
         if (Allybool == false)
         {
-            // A hostile caster compares the nearest "Ally" and nearest "Player"; both must exist
-            // or the distance calls throw.
+            // A hostile caster compares the nearest "Ally" and nearest "Player"; one that does not
+            // exist counts as out of reach, and with neither it waits.
             FindClosestAlly();
             FindClosestPlayer();
+            if (player == null && Ally == null) return;
 
-            playerDistance = Vector2.Distance(player.transform.position, transform.position);
-            DistanceAlly = Vector2.Distance(Ally.transform.position, transform.position);
+            playerDistance = player == null ? Mathf.Infinity : Vector2.Distance(player.transform.position, transform.position);
+            DistanceAlly = Ally == null ? Mathf.Infinity : Vector2.Distance(Ally.transform.position, transform.position);
 
             // On an exact tie neither branch runs, so the previous target and targetDistance are
             // kept.

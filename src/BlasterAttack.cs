@@ -66,6 +66,7 @@ public class BlasterAttack : MonoBehaviour {
         if (Allybool == true)
         {
             FindClosestEnemy();
+            if (Enemy == null) return;
             targetDistance = Vector2.Distance(Enemy.transform.position, transform.position);
             AttEnemy = true;
             AttPlayer = false;
@@ -76,9 +77,11 @@ public class BlasterAttack : MonoBehaviour {
         {
             FindClosestAlly();
             FindClosestPlayer();
+            if (player == null && Ally == null) return;
 
-            playerDistance = Vector2.Distance(player.transform.position, transform.position);
-            DistanceAlly = Vector2.Distance(Ally.transform.position, transform.position);
+            // A side with no one left counts as out of reach, so the other is aimed at.
+            playerDistance = player == null ? Mathf.Infinity : Vector2.Distance(player.transform.position, transform.position);
+            DistanceAlly = Ally == null ? Mathf.Infinity : Vector2.Distance(Ally.transform.position, transform.position);
 
             // On an exact tie the Att flags keep last frame's values.
             if (DistanceAlly < playerDistance)

@@ -61,8 +61,8 @@ public class FreezeGun : MonoBehaviour
         if(Allybool)
         {
             FindClosestEnemy();
-            // At least one Enemy-tagged object must exist. FindClosestEnemy leaves Enemy null when
-            // there are none.
+            // FindClosestEnemy leaves Enemy null when there are none; then the gun waits.
+            if (Enemy == null) return;
             targetDistance = Vector2.Distance(Enemy.transform.position, transform.position);
             AttEnemy = true;
             AttPlayer = false;
@@ -72,9 +72,10 @@ public class FreezeGun : MonoBehaviour
         {
             FindClosestAlly();
             FindClosestPlayer();
-            // At least one Player-tagged and one Ally-tagged object must exist here.
-            playerDistance = Vector2.Distance(player.transform.position, transform.position);
-            DistanceAlly = Vector2.Distance(Ally.transform.position, transform.position);
+            // One that does not exist counts as out of reach; with neither the gun waits.
+            if (player == null && Ally == null) return;
+            playerDistance = player == null ? Mathf.Infinity : Vector2.Distance(player.transform.position, transform.position);
+            DistanceAlly = Ally == null ? Mathf.Infinity : Vector2.Distance(Ally.transform.position, transform.position);
             // When both distances are equal, neither branch runs, so targetDistance and the Att
             // flags keep their previous values.
             if(DistanceAlly < playerDistance)

@@ -74,23 +74,24 @@ public class MakenkoGun : MonoBehaviour
         PlayerT = player;
         Timer += Time.deltaTime;
         
-        // An ally weapon only targets the nearest Enemy. Enemy must exist, because its position is
-        // read right after the search.
+        // An ally weapon only targets the nearest Enemy; with none it waits.
         if(Allybool){
             FindClosestEnemy();
+            if(Enemy == null) return;
             targetDistance = Vector2.Distance(Enemy.transform.position, transform.position);
             AttEnemy = true;
             AttPlayer = false;
             AttAlly = false;
             
         }
-        // Other weapons choose between the nearest Ally and the nearest Player. Both must exist or
-        // reading their positions throws.
+        // Other weapons choose between the nearest Ally and the nearest Player. One that does not
+        // exist counts as out of reach; with neither the weapon waits.
         if(!Allybool){
         FindClosestAlly();
         FindClosestPlayer();
-        playerDistance = Vector2.Distance(player.transform.position, transform.position);
-        DistanceAlly = Vector2.Distance(Ally.transform.position, transform.position);
+        if(player == null && Ally == null) return;
+        playerDistance = player == null ? Mathf.Infinity : Vector2.Distance(player.transform.position, transform.position);
+        DistanceAlly = Ally == null ? Mathf.Infinity : Vector2.Distance(Ally.transform.position, transform.position);
         
         // When the distances are exactly equal, neither branch runs and the previous target flags
         // stay set.

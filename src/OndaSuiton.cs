@@ -75,6 +75,7 @@ public class OndaSuiton : MonoBehaviour
        if(Allybool){
 
           FindClosestEnemy();
+          if(Enemy == null) return;
           targetDistance = Vector2.Distance(Enemy.transform.position,transform.position);
           AttEnemy = true;
 
@@ -88,8 +89,10 @@ public class OndaSuiton : MonoBehaviour
          
           FindClosestAlly();
           FindClosestPlayer();
-          playerDistance = Vector2.Distance(player.transform.position,transform.position);
-          DistanceAlly = Vector2.Distance(Ally.transform.position,transform.position);
+          if(player == null && Ally == null) return;
+          // One that does not exist counts as out of reach, so the other is aimed at.
+          playerDistance = player == null ? Mathf.Infinity : Vector2.Distance(player.transform.position,transform.position);
+          DistanceAlly = Ally == null ? Mathf.Infinity : Vector2.Distance(Ally.transform.position,transform.position);
           
 
 

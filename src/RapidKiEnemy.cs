@@ -84,8 +84,9 @@ public class RapidKiEnemy : MonoBehaviour {
 		  if (Allybool)
             {
 
-			// Enemy stays null if nothing is tagged "Enemy", and the distance call then throws.
+			// Enemy stays null if nothing is tagged "Enemy", and then no target is chosen.
 			FindClosestEnemy();
+			if (Enemy == null) return;
 			targetDistance = Vector2.Distance(Enemy.transform.position, transform.position);
 
 			AttEnemy = true;
@@ -98,13 +99,14 @@ public class RapidKiEnemy : MonoBehaviour {
 			if (Allybool == false)
             {
 
-            // Both searches must find a target, since both distances are read right after.
+            // A search that finds no target counts as out of reach, so the other is aimed at.
             FindClosestAlly();
 		    FindClosestPlayer();
+		    if (player == null && Ally == null) return;
 
 
-        playerDistance = Vector2.Distance(player.transform.position, transform.position);
-        DistanceAlly = Vector2.Distance(Ally.transform.position, transform.position);
+        playerDistance = player == null ? Mathf.Infinity : Vector2.Distance(player.transform.position, transform.position);
+        DistanceAlly = Ally == null ? Mathf.Infinity : Vector2.Distance(Ally.transform.position, transform.position);
 
 
         // At equal distances neither branch runs, and the previous target flags stay as they were.

@@ -89,6 +89,44 @@ namespace Tests
             }
         }
 
+        // A gun with a side gone (every object of that tag put away) aims at who is left, or holds its fire, without
+        // throwing: an enemy's gun with no Ally fires at the Player; one with no Player, or an allied gun with no
+        // Enemy, waits.
+        [Theory]
+        [InlineData("main", "Raditz", "Raditz(Clone)", "MakenkoGun", "Ally", "Makenko(Clone)")]
+        [InlineData("main", "Raditz", "Raditz(Clone)", "MakenkoGun", "Player", null)]
+        [InlineData("main", "Jess & Butter", "Jess(Clone)", "BlasterAttack", "Ally", "Blast(Clone)")]
+        [InlineData("main", "Jess & Butter", "Jess(Clone)", "BlasterAttack", "Player", null)]
+        [InlineData("main", "Jess & Butter", "Butter(Clone)", "RapidKiEnemy", "Ally", "KiBlast(Clone)")]
+        [InlineData("main", "Ginyu", "Ginyu(Clone)", "FreezeGun", "Ally", "Freeze(Clone)")]
+        [InlineData("Lobby", null, "AmaterasuNinja", "AmaterasuEnemy", "Ally", "Amaterasu(Clone)")]
+        [InlineData("Lobby", null, "LeafNinja", "AmaterasuEnemy", "Enemy", null)]
+        [InlineData("Lobby", null, "SuitonNinja", "OndaSuiton", "Ally", "Suiton(Clone)")]
+        [InlineData("Lobby", null, "SuitonNinja", "OndaSuiton", "Player", null)]
+        public void GunsWithASideGoneAimAtWhoIsLeftWithoutThrowing(string scene, string wave, string attacker, string gun,
+            string gone, string attack)
+        {
+            Game.Start(scene);
+            if (wave != null)
+            {
+                WaveControler.waveNumber = wave;
+                Game.Do("click Respawn WaveControler.Next", "wait 0.05");
+            }
+            GameObject enemy = Named(attacker), player = GameObject.Find("Player");
+            if (enemy.GetComponent<Ai>() is Ai ai) ai.enabled = false;
+            // ActiveNearby would turn the enemies near the Player back on.
+            if (player.GetComponent<ActiveNearby>() is ActiveNearby nearby) nearby.enabled = false;
+            player.transform.position = enemy.transform.position + new Vector3(25, 0, 0);
+            Game.Do("wait 0.05");
+            Only(enemy);
+            foreach (GameObject g in GameObject.FindGameObjectsWithTag(gone)) if (g != enemy) g.SetActive(false);
+            player.transform.position = enemy.transform.position + new Vector3(6, -8, 0);
+
+            if (attack != null) Assert.True(Within(20, () => GameObject.Find(attack) != null));
+            else Game.Do("wait 6");
+            Assert.DoesNotContain(Game.Errors, e => e.Contains(gun + ".Update"));
+        }
+
         // The Player visits the camps of the phase scripts in turn (the other enemies put away); each script
         // switches its enemy's mode, speed, health or clones on its own clock.
         [Fact]
