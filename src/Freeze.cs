@@ -102,13 +102,15 @@ public class Freeze : MonoBehaviour
                
                 transform.rotation = inimigo.transform.rotation;
             }
-            // Once the stun ends, damage is subtracted in every Update that runs before the
-            // delayed Destroy takes effect.
+            // Once the stun ends, a Player or an Ally takes the damage (an Enemy took it on
+            // contact), and the shot stops updating until the delayed Destroy takes effect.
             if(tempoo > tempoStun)
             {
 
-                inimigo.gameObject.GetComponent<PlayerHealth>().playerCurrentHealth -= damageToGive;
+                if (inimigo.tag == "Player") inimigo.gameObject.GetComponent<PlayerHealth>().playerCurrentHealth -= damageToGive;
+                if (inimigo.tag == "Ally") inimigo.gameObject.GetComponent<EnemyHealth>().CurrentHealth -= damageToGive;
                 Destroy(gameObject, 0.001f);
+                enabled = false;
             }
             if(tempoo >= tempoStun+1f)
             {
@@ -197,6 +199,7 @@ public class Freeze : MonoBehaviour
         if (other.gameObject.tag == "Enemy" && !Sand)
         {
             hit = true;
+            inimigo = other.gameObject;
             other.gameObject.GetComponent<EnemyHealth>().CurrentHealth -= damageToGive;
 
         }

@@ -179,10 +179,10 @@ public class Makenko : MonoBehaviour
         {
             Physics2D.IgnoreCollision(other.gameObject.GetComponent<Collider2D>(), GetComponent<Collider2D>());
         }
-        // The Enter handler does not check hito, so an enemy hit can apply damage both here and in
-        // Stay on the same contact.
-        if (other.gameObject.tag == "Enemy" && !Sand)
+        // Enter sets and checks hito too, so a contact is damaged here or in Stay, not in both.
+        if (other.gameObject.tag == "Enemy" && !Sand && !hito)
         {
+            hito = true;
             Destroy(gameObject, 0.00001f);
             damageToGive = (int)(maxDamageToGive * fatorDano);
             other.gameObject.GetComponent<EnemyHealth>().CurrentHealth -= damageToGive;
@@ -199,8 +199,9 @@ public class Makenko : MonoBehaviour
         {
             Physics2D.IgnoreCollision(other.gameObject.GetComponent<Collider2D>(), GetComponent<Collider2D>());
         }
-        if (other.gameObject.tag == "Ally")
+        if (other.gameObject.tag == "Ally" && !hito)
         {
+            hito = true;
             Destroy(gameObject, 0.00001f);
             damageToGive = (int)(maxDamageToGive * fatorDano);
             other.gameObject.GetComponent<EnemyHealth>().CurrentHealth -= damageToGive;

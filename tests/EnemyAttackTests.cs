@@ -127,6 +127,48 @@ namespace Tests
             Assert.DoesNotContain(Game.Errors, e => e.Contains(gun + ".Update"));
         }
 
+        // A shot hurts what it hits once and is gone: Raditz's Makenko his ally Piccolo at once, Ginyu's Freeze the
+        // Player when its stun ends.
+        [Theory]
+        [InlineData("Raditz", "Raditz(Clone)", "PiccoloBOM(Clone)", "Makenko(Clone)")]
+        [InlineData("Ginyu", "Ginyu(Clone)", "Player", "Freeze(Clone)")]
+        public void ShotsHurtWhatTheyHitOnce(string wave, string attacker, string victim, string attack)
+        {
+            Game.Start("main");
+            WaveControler.waveNumber = wave;
+            Game.Do("click Respawn WaveControler.Next", "wait 0.05");
+            GameObject enemy = Named(attacker), target = Named(victim);
+            foreach (GameObject g in new[] { enemy, target }) if (g.GetComponent<Ai>() is Ai ai) ai.enabled = false;
+            GameObject.Find("Player").transform.position = enemy.transform.position + new Vector3(25, 0, 0);
+            target.transform.position = enemy.transform.position + new Vector3(6, -8, 0);
+            Assert.True(Within(20, () => GameObject.Find(attack) != null));
+
+            GameObject shot = GameObject.Find(attack);
+            int falls = 0;
+            for (int health = Health(target); shot != null; health = Health(target))
+            {
+                Game.Do("wait 0.01");
+                if (Health(target) < health) falls++;
+            }
+            Assert.Equal(1, falls);
+        }
+
+        // A Freeze that meets a second Ginyu on its way to the Player holds him through its stun, then goes, with no
+        // exception.
+        [Fact]
+        public void FreezeThatMeetsAnEnemyHoldsItAndGoes()
+        {
+            Game.Start("main");
+            WaveControler.waveNumber = "Ginyu";
+            Game.Do("click Respawn WaveControler.Next", "click Respawn WaveControler.Next", "wait 0.05");
+            GameObject[] ginyus = GameObject.FindGameObjectsWithTag("Enemy").Where(e => e.name == "Ginyu(Clone)").ToArray();
+            foreach (GameObject g in ginyus) g.GetComponent<Ai>().enabled = false;
+            ginyus[1].transform.position = ginyus[0].transform.position + new Vector3(3, -4, 0);
+            GameObject.Find("Player").transform.position = ginyus[0].transform.position + new Vector3(6, -8, 0);
+            Game.Do("wait 7");
+            Assert.DoesNotContain(Game.Errors, e => e.Contains("Freeze.Update"));
+        }
+
         // The Player visits the camps of the phase scripts in turn (the other enemies put away); each script
         // switches its enemy's mode, speed, health or clones on its own clock.
         [Fact]
