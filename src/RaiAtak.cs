@@ -30,8 +30,9 @@ public class RaiAtak : MonoBehaviour
 	
 	float dist = Vector2.Distance(transform.position, Player.transform.position);
 	if(timer >= tempo){
-		if(rand == 1){if(dist < 2f){
-			pull = true;}
+		// A pull restarts its window at tempo, so one that starts late still holds the player.
+		if(rand == 1){if(dist < 2f && !pull){
+			pull = true; timer = tempo;}
 		}
 		if(rand == 2){if(dist < 3){
 			push = true;}

@@ -169,6 +169,25 @@ namespace Tests
             Assert.DoesNotContain(Game.Errors, e => e.Contains("Freeze.Update"));
         }
 
+        // Rai's pull (rand 1) holds the Player on the ninja for a fifth of its tempo, also when the Player comes in
+        // reach long after the attack was ready.
+        [Fact]
+        public void RaiHoldsThePlayerItPullsLate()
+        {
+            Game.Start("Lobby");
+            GameObject rai = Named("RaiNinja"), player = GameObject.Find("Player");
+            rai.GetComponent<Ai>().enabled = false;
+            player.transform.position = rai.transform.position + new Vector3(25, 0, 0);
+            Game.Do("wait 0.05");
+            Only(rai);
+            Game.Do("wait 2");
+            rai.GetComponent<RaiAtak>().rand = 1;
+            player.transform.position = rai.transform.position + new Vector3(1.5f, 0, 0);
+            Game.Do("wait 0.1");
+            Assert.True(rai.GetComponent<RaiAtak>().pull);
+            Assert.Equal(rai.transform.position, player.transform.position);
+        }
+
         // The Player visits the camps of the phase scripts in turn (the other enemies put away); each script
         // switches its enemy's mode, speed, health or clones on its own clock.
         [Fact]
