@@ -34,6 +34,17 @@ namespace Tests
             return enemy;
         }
 
+        /// <summary>Starts the scene and, when a wave is named, calls it (WaveControler.Next).</summary>
+        private static void Start(string scene, string wave)
+        {
+            Game.Start(scene);
+            if (wave != null)
+            {
+                WaveControler.waveNumber = wave;
+                Game.Do("click Respawn WaveControler.Next", "wait 0.05");
+            }
+        }
+
         private static int Health(GameObject target) =>
             target.GetComponent<PlayerHealth>()?.playerCurrentHealth ?? target.GetComponent<EnemyHealth>().CurrentHealth;
 
@@ -65,12 +76,7 @@ namespace Tests
         public void RangedAttacksFireWhenInRangeAndReadyAndHurtWhatTheyHit(string scene, string wave, string attacker, string victim,
             float dx, float dy, float ready, string attack, bool hits)
         {
-            Game.Start(scene);
-            if (wave != null)
-            {
-                WaveControler.waveNumber = wave;
-                Game.Do("click Respawn WaveControler.Next", "wait 0.05");
-            }
+            Start(scene, wave);
             GameObject enemy = Named(attacker), player = GameObject.Find("Player"), target = Named(victim);
             if (enemy.GetComponent<Ai>() is Ai ai) ai.enabled = false;
             player.transform.position = enemy.transform.position + new Vector3(25, 0, 0);
@@ -106,12 +112,7 @@ namespace Tests
         public void GunsWithASideGoneAimAtWhoIsLeftWithoutThrowing(string scene, string wave, string attacker, string gun,
             string gone, string attack)
         {
-            Game.Start(scene);
-            if (wave != null)
-            {
-                WaveControler.waveNumber = wave;
-                Game.Do("click Respawn WaveControler.Next", "wait 0.05");
-            }
+            Start(scene, wave);
             GameObject enemy = Named(attacker), player = GameObject.Find("Player");
             if (enemy.GetComponent<Ai>() is Ai ai) ai.enabled = false;
             // ActiveNearby would turn the enemies near the Player back on.
@@ -134,9 +135,7 @@ namespace Tests
         [InlineData("Ginyu", "Ginyu(Clone)", "Player", "Freeze(Clone)")]
         public void ShotsHurtWhatTheyHitOnce(string wave, string attacker, string victim, string attack)
         {
-            Game.Start("main");
-            WaveControler.waveNumber = wave;
-            Game.Do("click Respawn WaveControler.Next", "wait 0.05");
+            Start("main", wave);
             GameObject enemy = Named(attacker), target = Named(victim);
             foreach (GameObject g in new[] { enemy, target }) if (g.GetComponent<Ai>() is Ai ai) ai.enabled = false;
             GameObject.Find("Player").transform.position = enemy.transform.position + new Vector3(25, 0, 0);
@@ -158,9 +157,8 @@ namespace Tests
         [Fact]
         public void FreezeThatMeetsAnEnemyHoldsItAndGoes()
         {
-            Game.Start("main");
-            WaveControler.waveNumber = "Ginyu";
-            Game.Do("click Respawn WaveControler.Next", "click Respawn WaveControler.Next", "wait 0.05");
+            Start("main", "Ginyu");
+            Game.Do("click Respawn WaveControler.Next", "wait 0.05");
             GameObject[] ginyus = GameObject.FindGameObjectsWithTag("Enemy").Where(e => e.name == "Ginyu(Clone)").ToArray();
             foreach (GameObject g in ginyus) g.GetComponent<Ai>().enabled = false;
             ginyus[1].transform.position = ginyus[0].transform.position + new Vector3(3, -4, 0);
