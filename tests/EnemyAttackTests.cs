@@ -34,6 +34,17 @@ namespace Tests
             return enemy;
         }
 
+        /// <summary>Starts the scene and, when a wave is named, calls it (WaveControler.Next).</summary>
+        private static void Start(string scene, string wave)
+        {
+            Game.Start(scene);
+            if (wave != null)
+            {
+                WaveControler.waveNumber = wave;
+                Game.Do("click Respawn WaveControler.Next", "wait 0.05");
+            }
+        }
+
         private static int Health(GameObject target) =>
             target.GetComponent<PlayerHealth>()?.playerCurrentHealth ?? target.GetComponent<EnemyHealth>().CurrentHealth;
 
@@ -65,12 +76,7 @@ namespace Tests
         public void RangedAttacksFireWhenInRangeAndReadyAndHurtWhatTheyHit(string scene, string wave, string attacker, string victim,
             float dx, float dy, float ready, string attack, bool hits)
         {
-            Game.Start(scene);
-            if (wave != null)
-            {
-                WaveControler.waveNumber = wave;
-                Game.Do("click Respawn WaveControler.Next", "wait 0.05");
-            }
+            Start(scene, wave);
             GameObject enemy = Named(attacker), player = GameObject.Find("Player"), target = Named(victim);
             if (enemy.GetComponent<Ai>() is Ai ai) ai.enabled = false;
             player.transform.position = enemy.transform.position + new Vector3(25, 0, 0);
@@ -87,6 +93,97 @@ namespace Tests
                 Assert.True(Within(3, () => GameObject.Find(attack) == null));
                 Assert.True(Health(target) >= before);
             }
+        }
+
+        // A gun with a side gone (every object of that tag put away) aims at who is left, or holds its fire, without
+        // throwing: an enemy's gun with no Ally fires at the Player; one with no Player, or an allied gun with no
+        // Enemy, waits.
+        [Theory]
+        [InlineData("main", "Raditz", "Raditz(Clone)", "MakenkoGun", "Ally", "Makenko(Clone)")]
+        [InlineData("main", "Raditz", "Raditz(Clone)", "MakenkoGun", "Player", null)]
+        [InlineData("main", "Jess & Butter", "Jess(Clone)", "BlasterAttack", "Ally", "Blast(Clone)")]
+        [InlineData("main", "Jess & Butter", "Jess(Clone)", "BlasterAttack", "Player", null)]
+        [InlineData("main", "Jess & Butter", "Butter(Clone)", "RapidKiEnemy", "Ally", "KiBlast(Clone)")]
+        [InlineData("main", "Ginyu", "Ginyu(Clone)", "FreezeGun", "Ally", "Freeze(Clone)")]
+        [InlineData("Lobby", null, "AmaterasuNinja", "AmaterasuEnemy", "Ally", "Amaterasu(Clone)")]
+        [InlineData("Lobby", null, "LeafNinja", "AmaterasuEnemy", "Enemy", null)]
+        [InlineData("Lobby", null, "SuitonNinja", "OndaSuiton", "Ally", "Suiton(Clone)")]
+        [InlineData("Lobby", null, "SuitonNinja", "OndaSuiton", "Player", null)]
+        public void GunsWithASideGoneAimAtWhoIsLeftWithoutThrowing(string scene, string wave, string attacker, string gun,
+            string gone, string attack)
+        {
+            Start(scene, wave);
+            GameObject enemy = Named(attacker), player = GameObject.Find("Player");
+            if (enemy.GetComponent<Ai>() is Ai ai) ai.enabled = false;
+            // ActiveNearby would turn the enemies near the Player back on.
+            if (player.GetComponent<ActiveNearby>() is ActiveNearby nearby) nearby.enabled = false;
+            player.transform.position = enemy.transform.position + new Vector3(25, 0, 0);
+            Game.Do("wait 0.05");
+            Only(enemy);
+            foreach (GameObject g in GameObject.FindGameObjectsWithTag(gone)) if (g != enemy) g.SetActive(false);
+            player.transform.position = enemy.transform.position + new Vector3(6, -8, 0);
+
+            if (attack != null) Assert.True(Within(20, () => GameObject.Find(attack) != null));
+            else Game.Do("wait 6");
+            Assert.DoesNotContain(Game.Errors, e => e.Contains(gun + ".Update"));
+        }
+
+        // A shot hurts what it hits once and is gone: Raditz's Makenko his ally Piccolo at once, Ginyu's Freeze the
+        // Player when its stun ends.
+        [Theory]
+        [InlineData("Raditz", "Raditz(Clone)", "PiccoloBOM(Clone)", "Makenko(Clone)")]
+        [InlineData("Ginyu", "Ginyu(Clone)", "Player", "Freeze(Clone)")]
+        public void ShotsHurtWhatTheyHitOnce(string wave, string attacker, string victim, string attack)
+        {
+            Start("main", wave);
+            GameObject enemy = Named(attacker), target = Named(victim);
+            foreach (GameObject g in new[] { enemy, target }) if (g.GetComponent<Ai>() is Ai ai) ai.enabled = false;
+            GameObject.Find("Player").transform.position = enemy.transform.position + new Vector3(25, 0, 0);
+            target.transform.position = enemy.transform.position + new Vector3(6, -8, 0);
+            Assert.True(Within(20, () => GameObject.Find(attack) != null));
+
+            GameObject shot = GameObject.Find(attack);
+            int falls = 0;
+            for (int health = Health(target); shot != null; health = Health(target))
+            {
+                Game.Do("wait 0.01");
+                if (Health(target) < health) falls++;
+            }
+            Assert.Equal(1, falls);
+        }
+
+        // A Freeze that meets a second Ginyu on its way to the Player holds him through its stun, then goes, with no
+        // exception.
+        [Fact]
+        public void FreezeThatMeetsAnEnemyHoldsItAndGoes()
+        {
+            Start("main", "Ginyu");
+            Game.Do("click Respawn WaveControler.Next", "wait 0.05");
+            GameObject[] ginyus = GameObject.FindGameObjectsWithTag("Enemy").Where(e => e.name == "Ginyu(Clone)").ToArray();
+            foreach (GameObject g in ginyus) g.GetComponent<Ai>().enabled = false;
+            ginyus[1].transform.position = ginyus[0].transform.position + new Vector3(3, -4, 0);
+            GameObject.Find("Player").transform.position = ginyus[0].transform.position + new Vector3(6, -8, 0);
+            Game.Do("wait 7");
+            Assert.DoesNotContain(Game.Errors, e => e.Contains("Freeze.Update"));
+        }
+
+        // Rai's pull (rand 1) holds the Player on the ninja for a fifth of its tempo, also when the Player comes in
+        // reach long after the attack was ready.
+        [Fact]
+        public void RaiHoldsThePlayerItPullsLate()
+        {
+            Game.Start("Lobby");
+            GameObject rai = Named("RaiNinja"), player = GameObject.Find("Player");
+            rai.GetComponent<Ai>().enabled = false;
+            player.transform.position = rai.transform.position + new Vector3(25, 0, 0);
+            Game.Do("wait 0.05");
+            Only(rai);
+            Game.Do("wait 2");
+            rai.GetComponent<RaiAtak>().rand = 1;
+            player.transform.position = rai.transform.position + new Vector3(1.5f, 0, 0);
+            Game.Do("wait 0.1");
+            Assert.True(rai.GetComponent<RaiAtak>().pull);
+            Assert.Equal(rai.transform.position, player.transform.position);
         }
 
         // The Player visits the camps of the phase scripts in turn (the other enemies put away); each script
