@@ -63,6 +63,7 @@ public class BlastPlayerControler : MonoBehaviour
     public void attack()
     {
         stamina = FindObjectOfType<Stamina>();
+        if (enemy == null) return;
         float distance = Vector2.Distance(enemy.transform.position, player.position);
         // Three conditions must all hold: enemy closer than 80 units, enough stamina, and timer at
         // or past timeBetweenShots.

@@ -56,6 +56,7 @@ public class BulletController : MonoBehaviour
     public void attack()
     {
         stamina = FindObjectOfType<Stamina>();
+        if (enemy == null) return;
         float distance = Vector2.Distance(enemy.transform.position, player.position);
         // Cooldown here uses timeToClick; timeBetweenShots is not read by this class.
         if (distance <12 && Staminimo >= staminaCost && timer >= timeToClick)

@@ -100,7 +100,7 @@ public class HurtEnem : MonoBehaviour {
 
         // While pata is set the player is frozen and turned toward the target; the flag clears
         // itself after 0.3 s.
-        if (pata == true) {
+        if (pata == true && enemy != null) {
             Um = 1;
             tempoPata += Time.deltaTime;
             if (RPG) {
@@ -160,13 +160,13 @@ public class HurtEnem : MonoBehaviour {
         anim.SetBool("pata", pata);
         anim.SetBool("pata", Pata);
 
-        // The target is refreshed every frame; with no tagged enemies enemy becomes null and the
-        // distance read below throws.
+        // The target is refreshed every frame; with no tagged enemies enemy becomes null and counts
+        // as out of reach.
         FindClosestEnemy();
         enemyToSend = enemy;
         Staminimo = Stamina.playerStamina;
 
-        float distance = Vector2.Distance(enemy.transform.position, player.position);
+        float distance = enemy == null ? Mathf.Infinity : Vector2.Distance(enemy.transform.position, player.position);
         // Moving more than 2 units from the target cancels any attack pose in progress.
         if (distance > 2f) {
             isPata = false;
@@ -215,6 +215,7 @@ public class HurtEnem : MonoBehaviour {
         // The stamina lookup is repeated on every attack, so whichever Stamina the scene returns
         // first is the one charged.
         stamina = FindObjectOfType<Stamina>();
+        if (enemy == null) return;
         difX = Mathf.Abs((enemy.transform.position.x - playerFirst.position.x));
         difY = Mathf.Abs((enemy.transform.position.y - playerFirst.position.y));
         diFX = enemy.transform.position.x - playerFirst.position.x;

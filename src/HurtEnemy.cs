@@ -137,7 +137,7 @@ public class HurtEnemy : MonoBehaviour
         enemyToSend = enemy;
 
 
-        float distance = Vector2.Distance(enemy.transform.position, player.position);
+        float distance = enemy == null ? Mathf.Infinity : Vector2.Distance(enemy.transform.position, player.position);
         // Beyond 2 units the bite state is cleared regardless of the timer.
         if (distance > 2f)
         {
@@ -186,6 +186,7 @@ public class HurtEnemy : MonoBehaviour
     public void attack()
     {
         stamina = FindObjectOfType<Stamina>();
+        if (enemy == null) return;
         difX = Mathf.Abs((enemy.transform.position.x - playerFirst.position.x));
         difY = Mathf.Abs((enemy.transform.position.y - playerFirst.position.y));
         diFX = enemy.transform.position.x - playerFirst.position.x;

@@ -75,6 +75,7 @@ public class TripleBlast : MonoBehaviour {
     public void Use()
     {
         stamina = base.GetComponent<Stamina>();
+        if (enemy == null) return;
         float distance = Vector2.Distance(enemy.transform.position, player.position);
 
         if (distance < 80.0f)

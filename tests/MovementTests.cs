@@ -91,6 +91,18 @@ namespace Tests
             Assert.Equal(185, Health("Vegeta(Clone)"));
         }
 
+        /// <summary>With no enemy left in main (the far one gone too), melee, ki blasts and the triple blast find no
+        /// target: nothing throws, every frame or on a press.</summary>
+        [Fact]
+        public void WithNoEnemyLeftTheAttacksThrowNothing()
+        {
+            Game.Start("main");
+            Object.Destroy(GameObject.Find("FarEnemy"));
+            Game.Do("wait 0.1", "click Player HurtEnem.attack", "click Player HurtEnemy.attack", "click Player BulletController.attack",
+                "click Player TripleBlast.Use", "wait 0.1");
+            Assert.Empty(Game.Errors);
+        }
+
         [Theory]
         [InlineData("HurtEnemy", "Kiblast")]
         [InlineData("BulletController", "Kiblast")]
