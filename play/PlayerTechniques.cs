@@ -90,7 +90,7 @@ namespace Play
             Add<Shurikens>(player, s =>
             {
                 s.kiblast = Add<Kiblast>(Shot("Shuriken"), k => k.Trail = trail);
-                s.Ki = new Kiblast[5];
+                s.Ki = new Kiblast[7];
                 s.kiblastSpeed = 12;
                 s.staminaCost = 10;
                 s.QuantidadeMax = 5;

@@ -128,7 +128,7 @@ public class Caixao : MonoBehaviour
     }
 
     void OnCollisionStay2D(Collision2D other){
-        if(other.gameObject.tag=="Enemy"){
+        if(other.gameObject.tag=="Enemy" && Enemie == null){
             Hit=true;
             anim.SetBool("Hit",true);
             Enemie=other.gameObject;
@@ -136,7 +136,7 @@ public class Caixao : MonoBehaviour
 
         }
 
-          if(other.gameObject.tag=="Ally"){
+          if(other.gameObject.tag=="Ally" && Enemie == null){
             Hit=true;
             anim.SetBool("Hit",true);
             Enemie=other.gameObject;
@@ -167,7 +167,7 @@ public class Caixao : MonoBehaviour
         if(other.gameObject.tag=="RestoreHp"){
             Physics2D.IgnoreCollision(other.gameObject.GetComponent<Collider2D>(), GetComponent<Collider2D>());
         }
-        if(other.gameObject.tag=="Enemy"){
+        if(other.gameObject.tag=="Enemy" && Enemie == null){
         Enemie=other.gameObject;
       anim.SetBool("Hit",true);
         
@@ -175,7 +175,7 @@ public class Caixao : MonoBehaviour
             
         }
 
-        if(other.gameObject.tag=="Ally"){
+        if(other.gameObject.tag=="Ally" && Enemie == null){
         Hit=true;
         Enemie=other.gameObject;
       anim.SetBool("Hit",true);

@@ -51,6 +51,9 @@ public class DeusDaMorte : MonoBehaviour
         // Both costs must be affordable. Exactly equal amounts pass and leave 0.
         if (Stamina >= StaminaDown && Health >= HealthDown)
         {
+            // A summon still standing is replaced, and the 5 seconds start over.
+            if (usou) Destroy(deus);
+            timer = 0f;
             deus = Instantiate(Deus, this.transform.position, this.transform.rotation);
             // The summon never collides with its caster.
             Physics2D.IgnoreCollision(deus.GetComponent<Collider2D>(), this.gameObject.GetComponent<Collider2D>());

@@ -37,6 +37,7 @@ public class Ondaas : MonoBehaviour
             // Rotations: left 270 degrees, right 90, up 180, down keeps the caster's rotation.
             GameObject bles = Instantiate(Onda, new Vector3(transform.position.x -1, transform.position.y , transform.position.z), Quaternion.AngleAxis(270, Vector3.forward));
             bEsquerda= bles.GetComponent<Rigidbody2D>(); 
+            bCima = bBaixo = null;
             // Every wave deals double the caster's HurtEnem damage range.
             bles.GetComponent<sandonda>().minDamageToGive = GetComponent<HurtEnem>().minDamageToGive * 2;
             bles.GetComponent<sandonda>().maxDamageToGive = GetComponent<HurtEnem>().maxDamageToGive * 2;  
@@ -102,8 +103,9 @@ public class Ondaas : MonoBehaviour
             timeBet = 0;
             Special= false;
         }
-           // While Special is on, velocities and collision ignores are applied again every frame,
-           // so all four waves keep straight at speed.
+           // Once all four waves of this use are out, velocities and collision ignores are applied
+           // again, so they keep straight at speed.
+           if(bCima == null || bBaixo == null || bEsquerda == null || bDireita == null) return;
            bCima.velocity = new Vector3(0,speed,0);
             bBaixo.velocity = new Vector3(0,-speed,0);
             bEsquerda.velocity = new Vector3(-speed,0,0);
@@ -131,7 +133,7 @@ public class Ondaas : MonoBehaviour
     /// </summary>
     public void Click(){
        int Stamina =  GetComponent<Stamina>().playerCurrentStamina;
-       if(Stamina >= StaminCost){
+       if(Stamina >= StaminCost && !Special){
        Special = true;
        GetComponent<Stamina>().playerCurrentStamina -= StaminCost;
        }

@@ -73,15 +73,14 @@ public class Shurikens : MonoBehaviour
 
     public void attack()
     {
-        // Ki must be sized to at least five slots. Slots 3 and 4 are written twice, so seven
-        // projectiles spawn, but only five are configured by the loop below.
+        // Ki must be sized to seven slots, one for each projectile that the loop below configures.
         Ki[0] = Instantiate(kiblast, transform.position, transform.rotation);
         Ki[1] = Instantiate(kiblast, new Vector2(transform.position.x - 0.3f, transform.position.y +1.3f), transform.rotation);
         Ki[2] = Instantiate(kiblast, new Vector2(transform.position.x + 0.3f, transform.position.y -0.8f), transform.rotation);
         Ki[3] = Instantiate(kiblast, new Vector2(transform.position.x + 1.2f, transform.position.y+0.3f), transform.rotation);
         Ki[4] = Instantiate(kiblast, new Vector2(transform.position.x -0.8f, transform.position.y -0.3f), transform.rotation);
-        Ki[3] = Instantiate(kiblast, new Vector2(transform.position.x + 1.3f, transform.position.y - 0.8f), transform.rotation);
-        Ki[4] = Instantiate(kiblast, new Vector2(transform.position.x -1.3f, transform.position.y + 0.8f), transform.rotation);
+        Ki[5] = Instantiate(kiblast, new Vector2(transform.position.x + 1.3f, transform.position.y - 0.8f), transform.rotation);
+        Ki[6] = Instantiate(kiblast, new Vector2(transform.position.x -1.3f, transform.position.y + 0.8f), transform.rotation);
         // Each projectile ignores the shooter's collider, and its damage range is copied from
         // HurtEnem at the moment of firing.
         foreach(var kiblasts in Ki)

@@ -1,10 +1,11 @@
+using System.Collections.Generic;
 using UnityEngine;
 
 public class touchDamage : MonoBehaviour {
 
     public int Damage;
 
-    private Vector3 position;
+    private Dictionary<Transform, Vector3> position = new Dictionary<Transform, Vector3>();
 
 
 
@@ -19,12 +20,12 @@ public class touchDamage : MonoBehaviour {
 	}
 
     /// <summary>
-    /// While contact lasts, the enemy is pinned to the position recorded on entry.
+    /// While contact lasts, each enemy is pinned to its own position recorded on entry.
     /// </summary>
     void OnCollisionStay2D(Collision2D other)
     {
         if (other.gameObject.tag == "Enemy") { 
-            other.transform.position = position;
+            other.transform.position = position[other.transform];
         }
     }
 
@@ -37,7 +38,7 @@ public class touchDamage : MonoBehaviour {
         if (other.gameObject.tag == "Enemy")
         {
             other.gameObject.GetComponent<EnemyHealth>().CurrentHealth -= Damage;
-            position = other.transform.position;
+            position[other.transform] = other.transform.position;
         }
     }
 }

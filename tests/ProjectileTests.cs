@@ -1,3 +1,4 @@
+using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -72,6 +73,53 @@ namespace Tests
             Assert.Null(GameObject.Find("Arma(Clone)"));
             Assert.Equal(5, stamina.playerCurrentStamina);
             Assert.Equal(1000, player.GetComponent<PlayerHealth>().playerCurrentHealth);
+        }
+
+        /// <summary>A wave cast throws nothing on the frames before its up and down waves come, and every shuriken of
+        /// a volley flies at the thrower's speed.</summary>
+        [Fact]
+        public void WavesThrowNothingAndEveryShurikenIsArmed()
+        {
+            Game.Start("Lobby");
+            Game.Do("click Player Ondaas.Click", "wait 0.5", "click Player Shurikens.Use");
+            Assert.Empty(Game.Errors);
+            Assert.All(Engine.ActiveObjects().Where(g => g.name == "Shuriken(Clone)"), g => Assert.Equal(12, g.GetComponent<Kiblast>().speed));
+        }
+
+        /// <summary>The god of death holds each enemy it touches at that enemy's own spot; cast again while it stands,
+        /// it replaces the first, which goes, and stays its own 5 s.</summary>
+        [Fact]
+        public void ASecondShinigamiReplacesTheFirstAndHoldsEachEnemyAtItsOwnSpot()
+        {
+            Game.Start("Lobby");
+            GameObject enemy = GameObject.Find("Enemy"), chicken = GameObject.Find("Galinha(Clone)");
+            GameObject.Find("Player").transform.position = new Vector3(45, -58, 0);
+            chicken.transform.position = new Vector3(47, -58, 0);
+            foreach (GameObject e in new[] { enemy, chicken }) e.GetComponent<EnemyHealth>().MaxHealth = e.GetComponent<EnemyHealth>().CurrentHealth = 5000;
+            Game.Do("wait 0.02", "click Player DeusDaMorte.Click", "wait 1");
+            GameObject first = GameObject.Find("Shinigami(Clone)");
+            Assert.True((enemy.transform.position - chicken.transform.position).magnitude > 2);
+            Game.Do("click Player DeusDaMorte.Click", "wait 4.5");
+            Assert.True(first == null);
+            Assert.NotNull(GameObject.Find("Shinigami(Clone)"));
+            Game.Do("wait 1");
+            Assert.Null(GameObject.Find("Shinigami(Clone)"));
+        }
+
+        /// <summary>The coffin keeps the enemy it caught when a second one touches it, and leaves that one where it is.</summary>
+        [Fact]
+        public void TheCoffinKeepsTheEnemyItHoldsWhenASecondTouchesIt()
+        {
+            Game.Start("Lobby");
+            GameObject enemy = GameObject.Find("Enemy"), chicken = GameObject.Find("Galinha(Clone)");
+            Game.Do("joystick 0 1", "wait 0.3", "joystick 0 0", "wait 1", "click Player SandBox.attack", "wait 1");
+            Caixao coffin = GameObject.Find("Caixao(Clone)").GetComponent<Caixao>();
+            Assert.Equal(enemy, coffin.Enemie);
+            Vector3 touch = coffin.transform.position + new Vector3(0.6f, 0, 0);
+            chicken.transform.position = touch;
+            Game.Do("wait 0.2");
+            Assert.Equal(enemy, coffin.Enemie);
+            Assert.True((touch - chicken.transform.position).magnitude < 0.1f);
         }
     }
 }
