@@ -41,8 +41,8 @@ public class ChidoriJustsu : MonoBehaviour
             // The destroy is deferred, so the damage below still runs in this call.
             Destroy(gameObject,0.00001f);
             
-            // The upper bound is excluded for ints.
-            damageToReceive=Random.Range(minDamageToGive,maxDamageToGive);
+            // The upper bound is excluded for ints, hence the + 1.
+            damageToReceive=Random.Range(minDamageToGive,maxDamageToGive+1);
             other.gameObject.GetComponent<EnemyHealth>().HurtEnemy(damageToReceive);
         }
 

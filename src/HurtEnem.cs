@@ -232,16 +232,14 @@ public class HurtEnem : MonoBehaviour {
             pata = true;
             Pata = true;
             stamina.StaminaDown(staminaDown);
-            // The damage applied is the value rolled on the previous successful attack, since the
-            // new roll happens below; the first hit uses the inspector value.
+            // Random.Range with ints excludes the maximum, hence the + 1: with 10 and 20 the roll
+            // is 10 to 20.
+            damageToReceive = Random.Range(minDamageToGive, maxDamageToGive + 1);
             enemyHealth.HurtEnemy(damageToReceive);
 
             timer = .25f;
             if (timer > 0f) {
                 MusicSource.Play();
-                // Random.Range with ints excludes the maximum, so with 10 and 20 the roll is 10 to
-                // 19.
-                damageToReceive = Random.Range(minDamageToGive, maxDamageToGive);
                 pata = true;
                 Pata = true;
                 // Range(1, 4) yields 1, 2 or 3; a 2 sets the next stamina charge to -1, otherwise
@@ -253,8 +251,7 @@ public class HurtEnem : MonoBehaviour {
                 if (aleatorio == 2) {
                     staminaDown = -1;
                 }
-                // Because the maximum can't be rolled, only a roll equal to minDamageToGive pulls
-                // the enemy one step toward GalicGun.PlayerT.
+                // A roll equal to either bound pulls the enemy one step toward GalicGun.PlayerT.
                 if (damageToReceive == maxDamageToGive || damageToReceive == minDamageToGive) {
                     enemy.transform.position = Vector3.MoveTowards(enemy.transform.position, GalicGun.PlayerT.transform.position, Time.deltaTime);
                 }

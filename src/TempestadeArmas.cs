@@ -104,13 +104,12 @@ public class TempestadeArmas : MonoBehaviour
     }
 
     /// <summary>
-    /// With too little stamina, Click does nothing. Clicking again during a burst restarts nothing
-    /// but spends stamina again.
+    /// With too little stamina, or during a burst, Click does nothing.
     /// </summary>
     public void Click()
     {
         int stamina = gameObject.GetComponent<Stamina>().playerCurrentStamina;
-        if(stamina >= StaminCost)
+        if(stamina >= StaminCost && !Special)
         {
             Special = true;
             gameObject.GetComponent<Stamina>().playerCurrentStamina -= StaminCost;

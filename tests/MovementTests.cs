@@ -88,7 +88,7 @@ namespace Tests
             Game.Do("click Player HurtEnem.attack");
             Assert.Equal("Vegeta(Clone)", melee.enemy.name);
             Assert.True(melee.pata);
-            Assert.Equal(185, Health("Vegeta(Clone)"));
+            Assert.Equal(200 - melee.damageToReceive, Health("Vegeta(Clone)"));
         }
 
         /// <summary>With no enemy left in main (the far one gone too), melee, ki blasts and the triple blast find no
