@@ -87,7 +87,7 @@ namespace Tests
         }
 
         /// <summary>The god of death holds each enemy it touches at that enemy's own spot; cast again while it stands,
-        /// it replaces the first, which goes, and stays its own 5 s.</summary>
+        /// the new one takes the first one's place and stays its own 5 s.</summary>
         [Fact]
         public void ASecondShinigamiReplacesTheFirstAndHoldsEachEnemyAtItsOwnSpot()
         {
