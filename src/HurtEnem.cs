@@ -100,7 +100,7 @@ public class HurtEnem : MonoBehaviour {
 
         // While pata is set the player is frozen and turned toward the target; the flag clears
         // itself after 0.3 s.
-        if (pata == true) {
+        if (pata == true && enemy != null) {
             Um = 1;
             tempoPata += Time.deltaTime;
             if (RPG) {
@@ -160,13 +160,13 @@ public class HurtEnem : MonoBehaviour {
         anim.SetBool("pata", pata);
         anim.SetBool("pata", Pata);
 
-        // The target is refreshed every frame; with no tagged enemies enemy becomes null and the
-        // distance read below throws.
+        // The target is refreshed every frame; with no tagged enemies enemy becomes null and counts
+        // as out of reach.
         FindClosestEnemy();
         enemyToSend = enemy;
         Staminimo = Stamina.playerStamina;
 
-        float distance = Vector2.Distance(enemy.transform.position, player.position);
+        float distance = enemy == null ? Mathf.Infinity : Vector2.Distance(enemy.transform.position, player.position);
         // Moving more than 2 units from the target cancels any attack pose in progress.
         if (distance > 2f) {
             isPata = false;
@@ -215,6 +215,7 @@ public class HurtEnem : MonoBehaviour {
         // The stamina lookup is repeated on every attack, so whichever Stamina the scene returns
         // first is the one charged.
         stamina = FindObjectOfType<Stamina>();
+        if (enemy == null) return;
         difX = Mathf.Abs((enemy.transform.position.x - playerFirst.position.x));
         difY = Mathf.Abs((enemy.transform.position.y - playerFirst.position.y));
         diFX = enemy.transform.position.x - playerFirst.position.x;
@@ -231,16 +232,14 @@ public class HurtEnem : MonoBehaviour {
             pata = true;
             Pata = true;
             stamina.StaminaDown(staminaDown);
-            // The damage applied is the value rolled on the previous successful attack, since the
-            // new roll happens below; the first hit uses the inspector value.
+            // Random.Range with ints excludes the maximum, hence the + 1: with 10 and 20 the roll
+            // is 10 to 20.
+            damageToReceive = Random.Range(minDamageToGive, maxDamageToGive + 1);
             enemyHealth.HurtEnemy(damageToReceive);
 
             timer = .25f;
             if (timer > 0f) {
                 MusicSource.Play();
-                // Random.Range with ints excludes the maximum, so with 10 and 20 the roll is 10 to
-                // 19.
-                damageToReceive = Random.Range(minDamageToGive, maxDamageToGive);
                 pata = true;
                 Pata = true;
                 // Range(1, 4) yields 1, 2 or 3; a 2 sets the next stamina charge to -1, otherwise
@@ -252,8 +251,7 @@ public class HurtEnem : MonoBehaviour {
                 if (aleatorio == 2) {
                     staminaDown = -1;
                 }
-                // Because the maximum can't be rolled, only a roll equal to minDamageToGive pulls
-                // the enemy one step toward GalicGun.PlayerT.
+                // A roll equal to either bound pulls the enemy one step toward GalicGun.PlayerT.
                 if (damageToReceive == maxDamageToGive || damageToReceive == minDamageToGive) {
                     enemy.transform.position = Vector3.MoveTowards(enemy.transform.position, GalicGun.PlayerT.transform.position, Time.deltaTime);
                 }

@@ -88,7 +88,19 @@ namespace Tests
             Game.Do("click Player HurtEnem.attack");
             Assert.Equal("Vegeta(Clone)", melee.enemy.name);
             Assert.True(melee.pata);
-            Assert.Equal(185, Health("Vegeta(Clone)"));
+            Assert.Equal(200 - melee.damageToReceive, Health("Vegeta(Clone)"));
+        }
+
+        /// <summary>With no enemy left in main (the far one gone too), melee, ki blasts and the triple blast find no
+        /// target: nothing throws, every frame or on a press.</summary>
+        [Fact]
+        public void WithNoEnemyLeftTheAttacksThrowNothing()
+        {
+            Game.Start("main");
+            Object.Destroy(GameObject.Find("FarEnemy"));
+            Game.Do("wait 0.1", "click Player HurtEnem.attack", "click Player HurtEnemy.attack", "click Player BulletController.attack",
+                "click Player TripleBlast.Use", "wait 0.1");
+            Assert.Empty(Game.Errors);
         }
 
         [Theory]
