@@ -89,7 +89,7 @@ this.Respawn.GetComponent<WaveControler>().enemyCount = 0;
 	Destroy(Butter);
 	// enemy was just passed to Destroy, but destruction waits until frame end, so SetActive still
 	// runs on a live object.
-	enemy.gameObject.SetActive(false);
+	if (enemy != null) enemy.gameObject.SetActive(false);
 		PlayerHealth ia = Player.GetComponent<PlayerHealth>();
 		Nexty.SetActive(true);
 		if(Spawn.waveOne){

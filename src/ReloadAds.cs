@@ -72,7 +72,7 @@ public class ReloadAds : MonoBehaviour
 		Destroy(Jess);
 		Destroy(Butter);
 		// Destroy only takes effect at the end of the frame, so the enemy is also hidden at once.
-		enemy.gameObject.SetActive(false);
+		if (enemy != null) enemy.gameObject.SetActive(false);
 		PlayerHealth playerHealth = Player.GetComponent<PlayerHealth>();
 		
 

@@ -90,6 +90,20 @@ namespace Tests
             Assert.NotSame(player, GameObject.Find("Player"));
         }
 
+        [Theory]
+        [InlineData("ReloadAds ReloadAds.Click")]
+        [InlineData("AdsVideo AdsVideo.Funcao")]
+        public void TheAdsReviveWhenNoEnemyIsLeftToClear(string revive)
+        {
+            Game.Start("main");
+            GameObject player = GameObject.Find("Player");
+            Game.Do("click Respawn Spawn.Next", "wait 0.05");
+            // Each revive clears the enemy nearest at the defeat: Raditz, then the far one, then none is left.
+            for (int i = 0; i < 3; i++)
+                Game.Do("click Player PlayerHealth.HurtPlayer 1000", "wait 0.05", "click " + revive, "wait 0.05");
+            Assert.True(player.activeSelf);
+        }
+
         [Fact]
         public void PauseRestartAndMenuButtons()
         {
