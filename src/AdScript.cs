@@ -26,12 +26,14 @@ public class AdScript : MonoBehaviour
 	// Update is called once per frame
 	void Update ()
 	{
-		if (ui.activeSelf)
+		// One delayed call each time ui opens: funfo holds it until ui closes again; showing
+		// only happens if an ad is loaded.
+		if (ui.activeSelf && !funfo)
 		{
-			// This runs every frame while ui is active, queuing a new delayed call each frame;
-			// showing only happens if an ad is loaded.
+			funfo = true;
 			Invoke("showInterstitialAd", 1f);
 		}
+		if (!ui.activeSelf) funfo = false;
 		if (Propaganda)
 		{
 			Invoke("showInterstitialAd", 1f);

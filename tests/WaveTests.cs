@@ -1,4 +1,5 @@
 using System.Linq;
+using GoogleMobileAds.Api;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using Xunit;
@@ -74,6 +75,9 @@ namespace Tests
             Game.Do("click Respawn Spawn.Next", "wait 0.05", "click Player PlayerHealth.HurtPlayer 1000", "wait 0.05");
             Assert.False(player.activeSelf);
             Assert.NotNull(GameObject.Find("GameOverPanel"));
+            int ads = InterstitialAd.shown;
+            Game.Do("wait 2");
+            Assert.Equal(ads + 1, InterstitialAd.shown);
             Game.Do("click ReloadAds ReloadAds.Click", "wait 0.05");
             Assert.True(player.activeSelf);
             Assert.Equal(Vector3.zero, player.transform.position);
