@@ -115,8 +115,8 @@ public class Missoes : MonoBehaviour
        ScreenMission.SetActive(false);
 
        // Inimigos is decremented elsewhere. Reaching 0 pays the reward, and missao is cleared so
-       // the payout does not repeat next frame.
-       if(Inimigos == 0)
+       // the payout does not repeat next frame; the Jounin and Anbu exams pay their own below.
+       if(Inimigos == 0 && Ejounin == false && EAnbu == false)
        {
          Completa();
          missao = false;

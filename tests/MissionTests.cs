@@ -43,6 +43,19 @@ namespace Tests
             Assert.Equal(2, missoes.Battle);
         }
 
+        [Theory]
+        [InlineData("Chunnin", "JouninRank", "Kidnapper", "Jounin", 5)]
+        [InlineData("Jounin", "AnbuRank", "AnbuExaminer", "Anbu", 9)]
+        public void JouninAndAnbuExamsPayOnceAndPromote(string rank, string button, string examiner, string promoted, int zenni)
+        {
+            // zenni: what the examiner drops (a hundredth of its health) and the exam's 1.
+            var (_, missoes, stats) = Lobby(rank);
+            Game.Do("click Player Missoes." + button, "wait 0.1");
+            Game.Kill(examiner);
+            Game.Do("wait 0.1");
+            Assert.Equal((promoted, zenni, false), (stats.Rank, stats.Zenni, missoes.missao));
+        }
+
         [Fact]
         public void ForestScrollOpensTheTowerDoor()
         {
