@@ -316,6 +316,8 @@ public class Missoes : MonoBehaviour
     }
          public void ChunninBattle()
     {
+        // The arena is the Chunnin exam's last stage: only a Genin fights it.
+        if(Rank != "Genin") {texto = "You don't need this,"; GetComponent<TextoTexto>().texto = texto; return;}
         // Battle picks the arena round 0, 1 or 2. Only round 2 carries the large reward (1000 exp,
         // 20 money).
         if(Battle == 0)

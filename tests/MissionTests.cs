@@ -105,6 +105,7 @@ namespace Tests
         [InlineData("A", "Jounin", "Need higher rank")]
         [InlineData("GeninRank", "Genin", "You don't need this,")]
         [InlineData("JouninRank", "Genin", "You don't need this,")]
+        [InlineData("ChunninBattle", "Jounin", "You don't need this,")]
         public void ButtonsRefuseAWrongRank(string button, string rank, string text)
         {
             var (player, missoes, _) = Lobby(rank);
