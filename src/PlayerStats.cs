@@ -129,7 +129,7 @@ public class PlayerStats : MonoBehaviour
         // halts.
         if (currentLevel < 755)
         {
-            toLeveUp = 10 * ((X * X * X) - (6 * X * X) + 17 * X - 12) / 3;
+            toLeveUp = (int)(10L * ((X * X * X) - (6 * X * X) + 17 * X - 12) / 3);
 
             ActualLevelExp = 5 * (currentLevel * currentLevel * currentLevel - (6 * currentLevel * currentLevel) + 17 * currentLevel - 12) / 3;
         }

@@ -65,6 +65,10 @@ namespace Tests
             stats.Rank = "Genin";
             Game.Do("wait 0.1");
             Assert.Equal("Bandana", GameObject.Find("Ace").GetComponent<Animator>().runtimeAnimatorController.name);
+
+            stats.currentLevel = 600;
+            Game.Do("wait 0.1");
+            Assert.Equal(600, stats.currentLevel);
         }
 
         [Theory]
