@@ -31,9 +31,7 @@ public class ChangeHpColor : MonoBehaviour
     {
         healthBar.maxValue=playerHealth.playerMaxHealth;
         healthBar.value=playerHealth.playerCurrentHealth;
-        // The countdown value overwrites the real health written just above, and it drops by 1
-        // each frame. With max 100, after 50 frames the bar shows 50 and the colour is halfway.
-        UpdateHealthBar(counter);
+        UpdateHealthBar(playerHealth.playerCurrentHealth);
         counter--;
         
         

@@ -108,6 +108,7 @@ namespace Tests
 
             Game.Do("joystick 1 0", "wait 1", "joystick 0 0", "wait 0.1");
             Assert.Equal(1000, health.playerCurrentHealth);
+            Assert.Equal(1000, GameObject.Find("HealthSlider").GetComponent<Slider>().value);
             Assert.Null(GameObject.Find("RestoreHp"));
             Game.Do("joystick -1 0", "wait 2", "joystick 0 0", "wait 0.1");
             Assert.Equal(100, stamina.playerCurrentStamina);
