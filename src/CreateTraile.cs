@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Spawns Maneu as a child of this object once timer reaches tempo.
+/// Spawns Maneu as a child of this object each time timer reaches tempo.
 /// </summary>
 public class CreateTraile : MonoBehaviour
 {
@@ -19,10 +19,10 @@ public class CreateTraile : MonoBehaviour
     {
         timer+=Time.deltaTime;
         
-        // timer is never reset, so after the first spawn this spawns one every frame.
         if(timer>=tempo){
             GameObject M = Instantiate(Maneu,transform.position,transform.rotation);
             M.transform.SetParent(transform);
+            timer=0;
         }
     }
 }

@@ -26,9 +26,10 @@ namespace Tests
             Game.Do("wait 1.1");
             Assert.Null(GameObject.Find("MapLog"));
             Assert.Equal(1, Count("Spark(Clone)"));
+            Assert.Equal(1, GameObject.Find("TrailMaker").transform.childCount);
             Game.Do("wait 0.6");
             Assert.Equal(0, Count("Spark(Clone)"));
-            Assert.InRange(GameObject.Find("TrailMaker").transform.childCount, 1, 8);
+            Assert.Equal(0, GameObject.Find("TrailMaker").transform.childCount);
 
             // ColidirComMapa keeps only the map, Sus only enemies; Static and stay hold their place when pushed.
             Stays crateStays = crate.AddComponent<Stays>(), barrierStays = barrier.AddComponent<Stays>();
