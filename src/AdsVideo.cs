@@ -41,8 +41,15 @@ public class AdsVideo : MonoBehaviour
 	{
 		enemy = HurtEnem.enemyToSend;
         RewardBasedVideoAd rewardBasedVideo = RewardBasedVideoAd.Instance;
-        // This adds the handler again every frame, so one reward can invoke the reload many times.
+        // Removed before it is added, so the handler is held once however many frames this runs.
+        rewardBasedVideo.OnAdRewarded -= HandleRewardBasedVideoRewarded;
         rewardBasedVideo.OnAdRewarded += HandleRewardBasedVideoRewarded;
+	}
+
+	void OnDestroy ()
+	{
+		// The rewarded video outlives the scene: its handler on this script goes with the script.
+		RewardBasedVideoAd.Instance.OnAdRewarded -= HandleRewardBasedVideoRewarded;
 	}
 
     private void RequestRewardBasedVideo()
@@ -58,6 +65,7 @@ public class AdsVideo : MonoBehaviour
 
     public void GameOver(){
         RewardBasedVideoAd rewardBasedVideo = RewardBasedVideoAd.Instance;
+        rewardBasedVideo.OnAdRewarded -= HandleRewardBasedVideoRewarded;
         rewardBasedVideo.OnAdRewarded += HandleRewardBasedVideoRewarded;
 		// Health reset and scene reload happen as soon as Show is called, not after the reward
 		// arrives.
