@@ -39,8 +39,8 @@ public class Respawn : MonoBehaviour
 	void Start()
 	{
 
-		damagePlayerCoroutine = StartCoroutine(StaminaUp());
 		firstPos = enemy.firsPos;
+		damagePlayerCoroutine = StartCoroutine(StaminaUp());
 
       
 
