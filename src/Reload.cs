@@ -25,13 +25,12 @@ public class Reload : MonoBehaviour
     void Update()
 	{
 
-        // Pausee is set true on every Pause call and is never cleared here.
         Paused = Pausee;
     }
 	public void Pause()
 	{
         ui.SetActive(!ui.activeSelf);
-        Pausee = true;
+        Pausee = ui.activeSelf;
         if (ui.activeSelf)
 		{
 			// A timeScale of 0 stops Time.deltaTime-driven logic and physics while the menu shows.
