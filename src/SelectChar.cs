@@ -45,8 +45,7 @@ public class SelectChar : MonoBehaviour
 
 
 
-        // Gohan writes the instance field, unlike the other three lines, which copy to statics.
-        Gohan = GokuScript.Gohans;
+        Gohans = GokuScript.Gohans;
 
     }
 
