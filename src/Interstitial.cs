@@ -8,7 +8,8 @@ public class Interstitial : MonoBehaviour {
 
     // Use this for initialization
     void Start() {
-        // The latest instance to start replaces Instance.
+        // The first instance stays; the copy that each later load of its scene brings goes.
+        if (Instance != null) { Destroy(gameObject); return; }
         Instance = this;
         // Kept alive across scene loads so the ad IDs persist.
         DontDestroyOnLoad(gameObject);  //Não destroi esse objeto ao trocar de cena
