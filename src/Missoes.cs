@@ -115,8 +115,8 @@ public class Missoes : MonoBehaviour
        ScreenMission.SetActive(false);
 
        // Inimigos is decremented elsewhere. Reaching 0 pays the reward, and missao is cleared so
-       // the payout does not repeat next frame.
-       if(Inimigos == 0)
+       // the payout does not repeat next frame; the Jounin and Anbu exams pay their own below.
+       if(Inimigos == 0 && Ejounin == false && EAnbu == false)
        {
          Completa();
          missao = false;
@@ -316,6 +316,8 @@ public class Missoes : MonoBehaviour
     }
          public void ChunninBattle()
     {
+        // The arena is the Chunnin exam's last stage: only a Genin fights it.
+        if(Rank != "Genin") {texto = "You don't need this,"; GetComponent<TextoTexto>().texto = texto; return;}
         // Battle picks the arena round 0, 1 or 2. Only round 2 carries the large reward (1000 exp,
         // 20 money).
         if(Battle == 0)

@@ -1,4 +1,5 @@
 using System.Linq;
+using GoogleMobileAds.Api;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using Xunit;
@@ -74,6 +75,9 @@ namespace Tests
             Game.Do("click Respawn Spawn.Next", "wait 0.05", "click Player PlayerHealth.HurtPlayer 1000", "wait 0.05");
             Assert.False(player.activeSelf);
             Assert.NotNull(GameObject.Find("GameOverPanel"));
+            int ads = InterstitialAd.shown;
+            Game.Do("wait 2");
+            Assert.Equal(ads + 1, InterstitialAd.shown);
             Game.Do("click ReloadAds ReloadAds.Click", "wait 0.05");
             Assert.True(player.activeSelf);
             Assert.Equal(Vector3.zero, player.transform.position);
@@ -88,6 +92,20 @@ namespace Tests
 
             Game.Do("click Menu Menu.menu", "click AdsVideo AdsVideo.GameOver", "wait 0.05");
             Assert.NotSame(player, GameObject.Find("Player"));
+        }
+
+        [Theory]
+        [InlineData("ReloadAds ReloadAds.Click")]
+        [InlineData("AdsVideo AdsVideo.Funcao")]
+        public void TheAdsReviveWhenNoEnemyIsLeftToClear(string revive)
+        {
+            Game.Start("main");
+            GameObject player = GameObject.Find("Player");
+            Game.Do("click Respawn Spawn.Next", "wait 0.05");
+            // Each revive clears the enemy nearest at the defeat: Raditz, then the far one, then none is left.
+            for (int i = 0; i < 3; i++)
+                Game.Do("click Player PlayerHealth.HurtPlayer 1000", "wait 0.05", "click " + revive, "wait 0.05");
+            Assert.True(player.activeSelf);
         }
 
         [Fact]
