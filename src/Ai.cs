@@ -199,9 +199,8 @@ public class Ai : MonoBehaviour
             {
                 speed = Random.Range(minSpeed, maxSpeed);
             }
-            // A speed of 1 becomes minSpeed + 1; with minSpeed 0 that is 1 again, so this loop
-            // never ends when minSpeed is 0.
-            while (speed == 1)
+            // A speed of 1 becomes minSpeed + 1; with minSpeed 0 that is 1 again.
+            if (speed == 1)
             {
                 speed = minSpeed + 1;
             }

@@ -1,3 +1,5 @@
+using System.Linq;
+using System.Threading.Tasks;
 using UnityEngine;
 using Xunit;
 
@@ -116,6 +118,18 @@ namespace Tests
             Assert.False(ki == null);
             Game.Do("wait 0.6");
             Assert.True(ki == null);
+        }
+
+        [Fact]
+        public void AWalkerWhoseSlowestSpeedIsZeroRollsItsSpeedWithoutHanging()
+        {
+            // Eleven walkers each roll 0 or 1 every 2 to 9 seconds.
+            Game.Start("main");
+            WaveControler.waveNumber = "Saibaman";
+            Game.Do("click Respawn WaveControler.Next", "wait 0.02");
+            foreach (Ai ai in GameObject.FindGameObjectsWithTag("Enemy").Concat(GameObject.FindGameObjectsWithTag("Ally")).Select(c => c.GetComponent<Ai>()).Where(a => a != null))
+                (ai.minSpeed, ai.maxSpeed) = (0, 2);
+            Assert.True(Task.Run(() => Game.Do("wait 10")).Wait(60000), "the speed roll hangs");
         }
     }
 }
