@@ -173,10 +173,9 @@ public class Ai : MonoBehaviour
             FindClosestAlly();
             FindClosestPlayer();
 
-            // Player and Ally are dereferenced without a check, so a non-ally needs at least one
-            // object tagged "Player" and one tagged "Ally" in the scene.
-            playerDistance = Vector2.Distance(Player.transform.position, transform.position);
-            DistanceAlly = Vector2.Distance(Ally.transform.position, transform.position);
+            // With no object under one tag, that side counts as infinitely far.
+            playerDistance = Player == null ? Mathf.Infinity : Vector2.Distance(Player.transform.position, transform.position);
+            DistanceAlly = Ally == null ? Mathf.Infinity : Vector2.Distance(Ally.transform.position, transform.position);
 
             // On an exact tie neither branch runs and Target keeps its previous value.
             if (DistanceAlly < playerDistance)
@@ -215,6 +214,8 @@ public class Ai : MonoBehaviour
             timeR = Random.Range(2, 8);
         }
 
+        // With no target left (none tagged, or it is gone) the walk and facing below wait for one.
+        if (Target == null) return;
         targetDistance = Vector2.Distance(Target.transform.position, transform.position);
 
         // Between 1.5 and distanceToGo units the character walks straight at the target; beyond
@@ -338,6 +339,7 @@ public class Ai : MonoBehaviour
     /// </summary>
     void chase()
     {
+        if (Target == null) return;
         targetDistance = Vector2.Distance(Target.transform.position, transform.position);
         // Within 3 units nothing changes here, so the last velocity set keeps applying.
         if (targetDistance > 3)

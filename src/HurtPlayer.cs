@@ -90,7 +90,7 @@ public class HurtPlayer : MonoBehaviour {
         while (true) {
             //pega distancia
             playerDistance = Vector2.Distance(player.transform.position, transform.position);
-            DistanceAlly = Vector2.Distance(Ally.transform.position, transform.position);
+            DistanceAlly = Ally == null ? Mathf.Infinity : Vector2.Distance(Ally.transform.position, transform.position);
 
             //se a distancia for menor do que a necessaria, dano no player, ativa o objeto e espera o wait
             if (playerDistance < DistanceToAttack && DistanceAlly < playerDistance)
@@ -119,7 +119,7 @@ public class HurtPlayer : MonoBehaviour {
         while (true) {
             //pega distancia
             playerDistance = Vector2.Distance(player.transform.position, transform.position);
-            DistanceAlly = Vector2.Distance(Ally.transform.position, transform.position);
+            DistanceAlly = Ally == null ? Mathf.Infinity : Vector2.Distance(Ally.transform.position, transform.position);
 
             //se a distancia for menor do que a necessaria, dano no player, ativa o objeto e espera o wait
             if (playerDistance < DistanceToAttack && playerDistance < DistanceAlly)
@@ -148,7 +148,7 @@ public class HurtPlayer : MonoBehaviour {
 
         while (true) {
             //pega distancia
-            playerDistance = Vector2.Distance(Enemy.transform.position, transform.position);
+            playerDistance = Enemy == null ? Mathf.Infinity : Vector2.Distance(Enemy.transform.position, transform.position);
 
             //se a distancia for menor do que a necessaria, dano no player, ativa o objeto e espera o wait
             if (playerDistance < DistanceToAttack)
@@ -190,7 +190,7 @@ public class HurtPlayer : MonoBehaviour {
         {
             FindClosestEnemy();
             //pega distancia 
-            playerDistance = Vector2.Distance(Enemy.transform.position, transform.position);
+            playerDistance = Enemy == null ? Mathf.Infinity : Vector2.Distance(Enemy.transform.position, transform.position);
             //se a distancia for menor do que a necessaria, dano no inimigo
             if (playerDistance < DistanceToAttack)
             {
@@ -213,8 +213,8 @@ public class HurtPlayer : MonoBehaviour {
             FindClosestAlly();
             FindClosestPlayer();
             //pega distancia 
-            playerDistance = Vector2.Distance(player.transform.position, transform.position);
-            DistanceAlly = Vector2.Distance(Ally.transform.position, transform.position);
+            playerDistance = Player == null ? Mathf.Infinity : Vector2.Distance(Player.transform.position, transform.position);
+            DistanceAlly = Ally == null ? Mathf.Infinity : Vector2.Distance(Ally.transform.position, transform.position);
             // Ally and player branches share one timer, so switching targets does not restart the
             // countdown.
             if (DistanceAlly < DistanceToAttack && DistanceAlly < playerDistance)

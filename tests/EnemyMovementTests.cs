@@ -121,6 +121,32 @@ namespace Tests
         }
 
         [Fact]
+        public void WalkersAndFightersWithNoOneLeftToFaceWaitInsteadOfThrowing()
+        {
+            // Vegeta's wave brings no helpers: the player, beaten beside him, is switched off and no "Player" is left.
+            Game.Start("main");
+            WaveControler.waveNumber = "Vegeta";
+            Game.Do("click Respawn WaveControler.Next", "wait 3", "click Player PlayerHealth.HurtPlayer 1000", "wait 2");
+            Assert.Empty(Game.Errors);
+
+            // With no "Ally" either (the start's far one gone), Vegeta still walks to the player and hits him.
+            Game.Start("main");
+            Object.Destroy(GameObject.Find("FarAlly"));
+            WaveControler.waveNumber = "Vegeta";
+            Game.Do("click Respawn WaveControler.Next", "wait 4");
+            Assert.True(Health < Player.GetComponent<PlayerHealth>().playerMaxHealth);
+            Assert.Empty(Game.Errors);
+
+            // Piccolo outlives the last "Enemy" (the start's far one gone too) and stands by.
+            Game.Start("main");
+            Object.Destroy(GameObject.Find("FarEnemy"));
+            Game.Do("click Respawn WaveControler.Next", "wait 0.5");
+            Object.Destroy(GameObject.Find("Raditz(Clone)"));
+            Game.Do("wait 1");
+            Assert.DoesNotContain(Game.Errors, e => e.Contains("on PiccoloBOM(Clone)"));
+        }
+
+        [Fact]
         public void AWalkerWhoseSlowestSpeedIsZeroRollsItsSpeedWithoutHanging()
         {
             // Eleven walkers each roll 0 or 1 every 2 to 9 seconds.
