@@ -51,8 +51,7 @@ public class HurtPlayer : MonoBehaviour {
     public AudioSource MusicSource;
 
     /// <summary>
-    /// This reads the static TimetoAttack at construction, before Start copies timetoatack into it,
-    /// so the wait uses the value left by an earlier instance, or 0.
+    /// The coroutines' pause after a blow; Start sets it from this attacker's timetoatack.
     /// </summary>
     private WaitForSeconds waitASec = new WaitForSeconds(TimetoAttack);
     public bool ChunninExame;
@@ -69,14 +68,15 @@ public class HurtPlayer : MonoBehaviour {
 
         //rate
         TimetoAttack = timetoatack;
+        waitASec = new WaitForSeconds(TimetoAttack);
 
         //if para o Player receber dano
-        if (Ally == false) {
+        if (Allybool == false) {
             damagePlayerCoroutine = StartCoroutine(DamagePlayer());
             damageAllyCoroutine = StartCoroutine(DamageAlly());
         }
         //if para o inimigo
-        if (Ally == true) {
+        if (Allybool == true) {
 
             damageEnemyCoroutine = StartCoroutine(DamageEnemy());
         }
@@ -93,12 +93,12 @@ public class HurtPlayer : MonoBehaviour {
             DistanceAlly = Ally == null ? Mathf.Infinity : Vector2.Distance(Ally.transform.position, transform.position);
 
             //se a distancia for menor do que a necessaria, dano no player, ativa o objeto e espera o wait
-            if (playerDistance < DistanceToAttack && DistanceAlly < playerDistance)
+            if (DistanceAlly < DistanceToAttack && DistanceAlly < playerDistance)
             {
 
                 MusicSource.Play();
                 damageToGive = Random.Range(minDamageToGive, maxDamageToGive);
-                Enemy.GetComponent<EnemyHealth>().CurrentHealth -= damageToGive;
+                Ally.GetComponent<EnemyHealth>().CurrentHealth -= damageToGive;
                 gameOverUI.SetActive(true);
                 yield return waitASec;
             }

@@ -79,7 +79,9 @@ namespace Tests
             WaveControler.waveNumber = "Saibaman";
             Game.Do("click Respawn WaveControler.Next", "wait 0.02");
             int health = Health;
-            Player.transform.position = GameObject.Find("Saibaman(Clone)").transform.position;
+            HurtPlayer blows = GameObject.Find("Saibaman(Clone)").GetComponent<HurtPlayer>();
+            (blows.minDamageToGive, blows.maxDamageToGive) = (0, 0); // its blows aside, to weigh the touch alone
+            Player.transform.position = blows.transform.position;
             Game.Do("wait 0.02");
             Assert.InRange(Health, health - 5, health - 4);
 
@@ -144,6 +146,23 @@ namespace Tests
             Object.Destroy(GameObject.Find("Raditz(Clone)"));
             Game.Do("wait 1");
             Assert.DoesNotContain(Game.Errors, e => e.Contains("on PiccoloBOM(Clone)"));
+        }
+
+        [Fact]
+        public void EachSideStartsItsOwnBlowsAndWaitsItsRateBetweenThem()
+        {
+            // As at a fresh start of the game, no attacker has set the shared rate yet.
+            HurtPlayer.TimetoAttack = 0;
+            Game.Start("main");
+            Game.Do("click Respawn WaveControler.Next", "wait 0.02");
+            EnemyHealth raditz = GameObject.Find("Raditz(Clone)").GetComponent<EnemyHealth>();
+            EnemyHealth piccolo = GameObject.Find("PiccoloBOM(Clone)").GetComponent<EnemyHealth>();
+            for (int i = 0; i < 100 && Vector2.Distance(raditz.transform.position, piccolo.transform.position) >= 2; i++) Game.Do("wait 0.05");
+            Game.Do("wait 0.5");
+            // In their first half second within reach only the coroutines strike: Piccolo's once, Raditz's at Piccolo.
+            Assert.InRange(raditz.CurrentHealth, 86, 94);
+            Assert.True(piccolo.CurrentHealth < piccolo.MaxHealth);
+            Assert.Empty(Game.Errors);
         }
 
         [Fact]
