@@ -1,3 +1,5 @@
+using System.Linq;
+using System.Threading.Tasks;
 using UnityEngine;
 using Xunit;
 
@@ -77,7 +79,9 @@ namespace Tests
             WaveControler.waveNumber = "Saibaman";
             Game.Do("click Respawn WaveControler.Next", "wait 0.02");
             int health = Health;
-            Player.transform.position = GameObject.Find("Saibaman(Clone)").transform.position;
+            HurtPlayer blows = GameObject.Find("Saibaman(Clone)").GetComponent<HurtPlayer>();
+            (blows.minDamageToGive, blows.maxDamageToGive) = (0, 0); // its blows aside, to weigh the touch alone
+            Player.transform.position = blows.transform.position;
             Game.Do("wait 0.02");
             Assert.InRange(Health, health - 5, health - 4);
 
@@ -116,6 +120,61 @@ namespace Tests
             Assert.False(ki == null);
             Game.Do("wait 0.6");
             Assert.True(ki == null);
+        }
+
+        [Fact]
+        public void WalkersAndFightersWithNoOneLeftToFaceWaitInsteadOfThrowing()
+        {
+            // Vegeta's wave brings no helpers: the player, beaten beside him, is switched off and no "Player" is left.
+            Game.Start("main");
+            WaveControler.waveNumber = "Vegeta";
+            Game.Do("click Respawn WaveControler.Next", "wait 3", "click Player PlayerHealth.HurtPlayer 1000", "wait 2");
+            Assert.Empty(Game.Errors);
+
+            // With no "Ally" either (the start's far one gone), Vegeta still walks to the player and hits him.
+            Game.Start("main");
+            Object.Destroy(GameObject.Find("FarAlly"));
+            WaveControler.waveNumber = "Vegeta";
+            Game.Do("click Respawn WaveControler.Next", "wait 4");
+            Assert.True(Health < Player.GetComponent<PlayerHealth>().playerMaxHealth);
+            Assert.Empty(Game.Errors);
+
+            // Piccolo outlives the last "Enemy" (the start's far one gone too) and stands by.
+            Game.Start("main");
+            Object.Destroy(GameObject.Find("FarEnemy"));
+            Game.Do("click Respawn WaveControler.Next", "wait 0.5");
+            Object.Destroy(GameObject.Find("Raditz(Clone)"));
+            Game.Do("wait 1");
+            Assert.DoesNotContain(Game.Errors, e => e.Contains("on PiccoloBOM(Clone)"));
+        }
+
+        [Fact]
+        public void EachSideStartsItsOwnBlowsAndWaitsItsRateBetweenThem()
+        {
+            // As at a fresh start of the game, no attacker has set the shared rate yet.
+            HurtPlayer.TimetoAttack = 0;
+            Game.Start("main");
+            Game.Do("click Respawn WaveControler.Next", "wait 0.02");
+            EnemyHealth raditz = GameObject.Find("Raditz(Clone)").GetComponent<EnemyHealth>();
+            EnemyHealth piccolo = GameObject.Find("PiccoloBOM(Clone)").GetComponent<EnemyHealth>();
+            for (int i = 0; i < 100 && Vector2.Distance(raditz.transform.position, piccolo.transform.position) >= 2; i++) Game.Do("wait 0.05");
+            Game.Do("wait 0.5");
+            // In their first half second within reach only the coroutines strike: Piccolo's once, Raditz's at Piccolo.
+            Assert.InRange(raditz.CurrentHealth, 86, 94);
+            Assert.True(piccolo.CurrentHealth < piccolo.MaxHealth);
+            Assert.Empty(Game.Errors);
+        }
+
+        [Fact]
+        public void AWalkerWhoseSlowestSpeedIsZeroRollsItsSpeedWithoutHanging()
+        {
+            // Eleven walkers each roll 0 or 1 every 2 to 9 seconds.
+            Game.Start("main");
+            WaveControler.waveNumber = "Saibaman";
+            Game.Do("click Respawn WaveControler.Next", "wait 0.02");
+            foreach (Ai ai in GameObject.FindGameObjectsWithTag("Enemy").Concat(GameObject.FindGameObjectsWithTag("Ally")).Select(c => c.GetComponent<Ai>()).Where(a => a != null))
+                (ai.minSpeed, ai.maxSpeed) = (0, 2);
+            Assert.True(Task.Run(() => Game.Do("wait 10")).Wait(60000), "the speed roll hangs");
         }
     }
 }
