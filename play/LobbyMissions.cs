@@ -14,7 +14,7 @@ namespace Play
             missoes.ScreenBattle = MissionScreen("ScreenBattle", "Chunnin exam battle");
             missoes.Closes = MissionScreen("Closes", "Heal Close");
 
-            // The kidnapped Genins are the Ally that every enemy's Ai and HurtPlayer need in the scene. Their
+            // The kidnapped Genins are the Ally set in every enemy's HurtPlayer and weighed by its Ai. Their
             // kidnapper has no Ai and holds its post 9 units off, and the other places lie 400 away, so no enemy
             // comes near them.
             missoes.JouninExame = Obj("JouninExame", 1000, 200).transform;

@@ -159,9 +159,9 @@ namespace Play
             });
         }
 
-        /// <summary>One Ally and one Enemy far off the arena: HurtEnem, Ai and HurtPlayer look for the
-        /// nearest of each every frame and need one in the scene between waves and in waves without
-        /// helpers.</summary>
+        /// <summary>One Ally and one Enemy far off the arena: the Ally and Enemy set in each HurtPlayer (its blows
+        /// read them as they start), and the nearest of each that HurtEnem, Ai and HurtPlayer find between waves
+        /// and in waves without helpers.</summary>
         private static void MainFarCharacters(WaveScene scene)
         {
             scene.FarAlly = Obj("FarAlly", -2000, -2000, "Ally");
