@@ -251,8 +251,9 @@ public class HurtEnem : MonoBehaviour {
                 if (aleatorio == 2) {
                     staminaDown = -1;
                 }
-                // A roll equal to either bound pulls the enemy one step toward GalicGun.PlayerT.
-                if (damageToReceive == maxDamageToGive || damageToReceive == minDamageToGive) {
+                // A roll equal to either bound pulls the enemy one step toward GalicGun.PlayerT, where a
+                // GalicGun has named one.
+                if ((damageToReceive == maxDamageToGive || damageToReceive == minDamageToGive) && GalicGun.PlayerT != null) {
                     enemy.transform.position = Vector3.MoveTowards(enemy.transform.position, GalicGun.PlayerT.transform.position, Time.deltaTime);
                 }
             }

@@ -103,6 +103,21 @@ namespace Tests
             Assert.Empty(Game.Errors);
         }
 
+        /// <summary>In the Lobby no GalicGun names a player to pull toward (the static is empty at a fresh start): a
+        /// hit that rolls a bound of the damage lands and throws nothing.</summary>
+        [Fact]
+        public void LobbyMeleeThatRollsABoundThrowsNothing()
+        {
+            Game.Start("Lobby");
+            GalicGun.PlayerT = null;
+            HurtEnem melee = GameObject.Find("Player").GetComponent<HurtEnem>();
+            melee.minDamageToGive = melee.maxDamageToGive;
+            GameObject.Find("Player").transform.position = GameObject.Find("Enemy").transform.position + Vector3.right;
+            Game.Do("wait 0.05", "click Player HurtEnem.attack");
+            Assert.True(melee.pata);
+            Assert.Empty(Game.Errors);
+        }
+
         [Theory]
         [InlineData("HurtEnemy", "Kiblast")]
         [InlineData("BulletController", "Kiblast")]
