@@ -62,7 +62,7 @@ public class Nijuha : MonoBehaviour
         float distance = Vector2.Distance(transform.position, Enemy.transform.position);
         // Fixed cost of 80 stamina and a 4-unit range. Health is saved here for the restore at the
         // end.
-        if(distance <= 4 && GetComponent<Stamina>().playerCurrentStamina >= 80){
+        if(!Usou && distance <= 4 && GetComponent<Stamina>().playerCurrentStamina >= 80){
             GameObject Hyaku = Instantiate(HakkeHy, transform.position, transform.rotation);
              GetComponent<Stamina>().playerCurrentStamina -= 80;
              Positio = Enemy.transform.position;

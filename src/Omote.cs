@@ -59,9 +59,9 @@ public class Omote : MonoBehaviour
    
    public void UseOmote(){
 
-      // Needs range 3, enough stamina and Delay elapsed. Rb is taken from the spawned object, so
-      // Update can move it.
-      if(distance <= 3 && StaminaCusto <= Stamina && timer >= Delay){
+      // Needs no use in progress, range 3, enough stamina and Delay elapsed. Rb is taken from the
+      // spawned object, so Update can move it.
+      if(!Usou && distance <= 3 && StaminaCusto <= Stamina && timer >= Delay){
           GetComponent<Stamina>().playerCurrentStamina -= StaminaCusto;
           GameObject Omote = Instantiate(OmoteHenge, Enemy.transform.position, Enemy.transform.rotation);
            Omot = Omote;

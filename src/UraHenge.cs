@@ -91,12 +91,12 @@ public class UraHenge : MonoBehaviour {
     }
 
     /// <summary>
-    /// This requires being within 3 units of the enemy, having StaminaCusto stamina, and Delay
-    /// seconds since the last finish. Stamina is subtracted directly.
+    /// This requires no use in progress, being within 3 units of the enemy, having StaminaCusto
+    /// stamina, and Delay seconds since the last finish. Stamina is subtracted directly.
     /// </summary>
     public void UseOmote()
     {
-        if (distance <= 3.0f && StaminaCusto <= Stamina && timer >= Delay)
+        if (!Usou && distance <= 3.0f && StaminaCusto <= Stamina && timer >= Delay)
         {
             this.GetComponent<Stamina>().playerCurrentStamina -= StaminaCusto;
             GameObject urasp = (GameObject)Instantiate(UraaHenge, Enemy.transform.position, Enemy.transform.rotation);

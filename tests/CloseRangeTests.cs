@@ -36,6 +36,29 @@ namespace Tests
             Assert.InRange(enemy.GetComponent<EnemyHealth>().CurrentHealth, 1, 99);
         }
 
+        /// <summary>Pressed again while it runs, with stamina refilled (a RestoreStamina pickup): no second charge; the
+        /// health saved at the first press comes back, and the lifting body is gone when the strike ends.</summary>
+        [Theory]
+        [InlineData("Nijuha.Hakke", 4, 4.1f, null)]
+        [InlineData("NijuhaShow.Hakke", 4, 4.1f, null)]
+        [InlineData("Omote.UseOmote", 3, 1.6f, "OmoteHenge(Clone)")]
+        [InlineData("UraHenge.UseOmote", 3, 6.1f, "UraHenge(Clone)")]
+        public void AStrikePressedAgainWhileItRunsIsNotChargedOrStartedAgain(string button, float range, float lasting, string lift)
+        {
+            Game.Start("Lobby");
+            Game.Do("wait 5.1");
+            GameObject player = GameObject.Find("Player");
+            Stamina stamina = player.GetComponent<Stamina>();
+            player.transform.position = GameObject.Find("Enemy").transform.position + new Vector3(0, -range + 0.5f, 0);
+            Game.Do("wait 0.05", "click Player " + button, "click Player PlayerHealth.HurtPlayer 100", "wait 0.3");
+            stamina.playerCurrentStamina = 100;
+            Game.Do("click Player " + button);
+            Assert.Equal(100, stamina.playerCurrentStamina);
+            Game.Do("wait " + lasting.ToString(System.Globalization.CultureInfo.InvariantCulture));
+            if (lift == null) Assert.Equal(1000, player.GetComponent<PlayerHealth>().playerCurrentHealth);
+            else Assert.Null(GameObject.Find(lift));
+        }
+
         [Fact]
         public void ParalizePinsTheNearEnemyWhileStaminaDrainsAndTheSecondPressFreesIt()
         {
