@@ -39,8 +39,8 @@ public class Byugan : MonoBehaviour {
                 timer = 1f;
             }
         }
-            // Runs even with the mode off: stamina at 0 toggles the mode and refills stamina to 1.
-            if (GetComponent<Stamina>().playerCurrentStamina <= 0)
+            // Stamina at 0 turns the mode off and refills stamina to 1.
+            if (GetComponent<Stamina>().playerCurrentStamina <= 0 && kaiokenAt)
             {
                 Bya();
             GetComponent<Stamina>().playerCurrentStamina = 1;

@@ -29,9 +29,8 @@ public class Portao : MonoBehaviour
 			}
 		}
 		Anim.SetBool("Trans", Gate);
-			// Below 2 stamina the mode is toggled and stamina is clamped to 2, so the check cannot
-			// fire again on the next frame.
-			if(GetComponent<Stamina>().playerCurrentStamina < 2){
+			// Below 2 stamina the mode is turned off and stamina is clamped to 2.
+			if(GetComponent<Stamina>().playerCurrentStamina < 2 && Gate){
 				OpenGate();
 				GetComponent<Stamina>().playerCurrentStamina = 2;
 		}

@@ -45,9 +45,8 @@ public class Susano2 : MonoBehaviour
             gameObject.GetComponent<PlayerHealth>().fator = 1;
         }
 
-        // Stamina below 2 toggles the armour and resets stamina to 2. If Gate is already false,
-        // this turns the armour on instead.
-        if (GetComponent<Stamina>().playerCurrentStamina < 2)
+        // Stamina below 2 turns the armour off and resets stamina to 2.
+        if (GetComponent<Stamina>().playerCurrentStamina < 2 && Gate)
         {
             OpenGate();
             GetComponent<Stamina>().playerCurrentStamina = 2;

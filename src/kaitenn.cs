@@ -38,8 +38,8 @@ public class kaitenn : MonoBehaviour
             }
         }
 
-        // Not tied to kaiokenAt, so stamina at zero also toggles the shield on while it is off.
-        if (GetComponent<Stamina>().playerCurrentStamina <= 0)
+        // Stamina at zero turns the shield off.
+        if (GetComponent<Stamina>().playerCurrentStamina <= 0 && kaiokenAt)
         {
             kaioken();
             GetComponent<Stamina>().playerCurrentStamina = 1;

@@ -91,6 +91,19 @@ namespace Tests
             Assert.False(On());
         }
 
+        /// <summary>Paralize drains stamina past zero within a frame, before the modes that come after it; then Stamina
+        /// holds it at 1. The modes that are off stay off.</summary>
+        [Fact]
+        public void ModesThatAreOffStayOffWhenStaminaRunsOut()
+        {
+            Game.Start("Lobby");
+            Game.Do("click Player Missoes.GeninRank", "wait 1.5", "click Player Stamina.StaminaDown 95", "click Player Paralize.Click", "wait 1.5");
+            Assert.Null(GameObject.Find("Terra(Clone)"));
+            Assert.Equal(3.5f, Player.GetComponent<MoveJoystick>().moveSpeed, 3);
+            Assert.Equal(10, Player.GetComponent<HurtEnem>().minDamageToGive);
+            Assert.Equal(0, Player.GetComponent<KaitenPlayer>().timetotal);
+        }
+
         [Theory]
         [InlineData("SeninMode")]
         [InlineData("seninJiraya")]
