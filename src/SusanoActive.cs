@@ -62,8 +62,8 @@ public class SusanoActive : MonoBehaviour
     {
         if (kaiokenA == false && Clicou == 0)
         {
-            // Integer truncation: a min of 5 becomes 7, and turning it off takes back 3, giving 4.
-            // Repeated toggles can therefore ratchet the damage away from its original value.
+            // Integer truncation: a min of 5 becomes 7. Turning it off takes back a third of that, 2,
+            // which is always the half that was added, giving 5 again.
             gameObject.GetComponent<HurtEnem>().minDamageToGive += (int) (gameObject.GetComponent<HurtEnem>().minDamageToGive * 0.5);
             gameObject.GetComponent<HurtEnem>().maxDamageToGive += (int) ( gameObject.GetComponent<HurtEnem>().maxDamageToGive * 0.5);
             kaiokenA = true;
@@ -76,8 +76,8 @@ public class SusanoActive : MonoBehaviour
         {
             // Turning the power-up off costs 5% of max health, truncated.
             gameObject.GetComponent<PlayerHealth>().playerCurrentHealth -= (int) (gameObject.GetComponent<PlayerHealth>().playerMaxHealth*0.05f);
-            gameObject.GetComponent<HurtEnem>().minDamageToGive -= (int)(gameObject.GetComponent<HurtEnem>().minDamageToGive * 0.5);
-            gameObject.GetComponent<HurtEnem>().maxDamageToGive -= (int)(gameObject.GetComponent<HurtEnem>().maxDamageToGive * 0.5);
+            gameObject.GetComponent<HurtEnem>().minDamageToGive -= gameObject.GetComponent<HurtEnem>().minDamageToGive / 3;
+            gameObject.GetComponent<HurtEnem>().maxDamageToGive -= gameObject.GetComponent<HurtEnem>().maxDamageToGive / 3;
             kaiokenA = false;
             kaiokenAt = false;
             Kaioko.SetActive(false);

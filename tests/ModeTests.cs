@@ -38,7 +38,7 @@ namespace Tests
         [InlineData("kaitenn", "kaioken", 3.5f, 10, 2, "Kaiten", 3.5f, 10)]
         [InlineData("Kyuubi6", "Sennin", 10.5f, 20, 6, "controller:Kyuubi", 3.5f, 2)]
         [InlineData("MantaKyuubi", "Sennin", 7f, 4, 2, "BijuuButton", 3.5f, 2)]
-        [InlineData("SusanoActive", "kaioken", 3.5f, 15, 1, "Susano", 3.5f, 8)]
+        [InlineData("SusanoActive", "kaioken", 3.5f, 15, 1, "Susano", 3.5f, 10)]
         [InlineData("Portao", "OpenGate", 5.6f, 5, 1, null, 3.5f, 2)]
         [InlineData("Susano2", "OpenGate", 2.1875f, 5, 1, "fator:4", 3.5f, 2)]
         [InlineData("Kaioken", "kaioken", 5f, 5, 5, "KaiokenAura", 5f, 2)]
