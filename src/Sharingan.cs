@@ -67,10 +67,11 @@ public class Sharingan : MonoBehaviour
             }
         }
 
-        // From level 50 the MS objects are hidden every frame while MS is off.
+        // From level 50 the MS objects are hidden every frame while MS is off; Freeze stays
+        // while Sharingan is on.
         if (Level >= 50 && !MsUsed)
         {
-            Freeze.SetActive(false);
+            Freeze.SetActive(SharinganUsed);
             Amaterasu.SetActive(false);
             Susanoo.SetActive(false);
         }

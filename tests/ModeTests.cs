@@ -104,6 +104,17 @@ namespace Tests
             Assert.Equal(0, Player.GetComponent<KaitenPlayer>().timetotal);
         }
 
+        [Fact]
+        public void SharinganShowsFreezeAtLevelFifty()
+        {
+            Game.Start("Lobby");
+            Game.Do("wait 0.05");
+            Player.GetComponent<PlayerStats>().currentLevel = 50;
+            Game.Do("click Player Sharingan.Sharin", "wait 0.05");
+            Assert.NotNull(GameObject.Find("FreezeButton"));
+            Assert.Null(GameObject.Find("AmaterasuButton"));
+        }
+
         [Theory]
         [InlineData("SeninMode")]
         [InlineData("seninJiraya")]
