@@ -49,9 +49,9 @@ public class NarutoTeleport : MonoBehaviour
 
    public void UseTele(){
 
-      // Needs the enemy within 6 units, enough stamina and Delay seconds since the last strike.
-      // Stamina is charged once here, not per frame.
-      if(distance <= 6 && StaminaCusto <= Stamina && timer >= Delay){
+      // Needs no strike in progress, the enemy within 6 units, enough stamina and Delay seconds
+      // since the last strike. Stamina is charged once here, not per frame.
+      if(!Usou && distance <= 6 && StaminaCusto <= Stamina && timer >= Delay){
           GetComponent<Stamina>().playerCurrentStamina -= StaminaCusto;
           Usou = true;
       } 
