@@ -135,7 +135,7 @@ public class Kaioken : MonoBehaviour
             GetComponent<Animator>().SetBool("Flying", false);
             GetComponent<MoveJoystick>().moveSpeed = 6.5f;
             FlyBird = false;
-            Kaioko.SetActive(false);
+            Kaioko.SetActive(kaiokenAt);
             Clicou = 1;
         }
     }
