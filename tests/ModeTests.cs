@@ -108,7 +108,6 @@ namespace Tests
         public void SharinganShowsFreezeAtLevelFifty()
         {
             Game.Start("Lobby");
-            Game.Do("wait 0.05");
             Player.GetComponent<PlayerStats>().currentLevel = 50;
             Game.Do("click Player Sharingan.Sharin", "wait 0.05");
             Assert.NotNull(GameObject.Find("FreezeButton"));
