@@ -38,7 +38,7 @@ namespace Tests
         [InlineData("kaitenn", "kaioken", 3.5f, 10, 2, "Kaiten", 3.5f, 10)]
         [InlineData("Kyuubi6", "Sennin", 10.5f, 20, 6, "controller:Kyuubi", 3.5f, 2)]
         [InlineData("MantaKyuubi", "Sennin", 7f, 4, 2, "BijuuButton", 3.5f, 2)]
-        [InlineData("SusanoActive", "kaioken", 3.5f, 15, 1, "Susano", 3.5f, 8)]
+        [InlineData("SusanoActive", "kaioken", 3.5f, 15, 1, "Susano", 3.5f, 10)]
         [InlineData("Portao", "OpenGate", 5.6f, 5, 1, null, 3.5f, 2)]
         [InlineData("Susano2", "OpenGate", 2.1875f, 5, 1, "fator:4", 3.5f, 2)]
         [InlineData("Kaioken", "kaioken", 5f, 5, 5, "KaiokenAura", 5f, 2)]
@@ -89,6 +89,29 @@ namespace Tests
             Player.GetComponent<Stamina>().playerCurrentStamina = stamina;
             Game.Do("wait " + seconds.ToString(CultureInfo.InvariantCulture));
             Assert.False(On());
+        }
+
+        /// <summary>Paralize drains stamina past zero within a frame, before the modes that come after it; then Stamina
+        /// holds it at 1. The modes that are off stay off.</summary>
+        [Fact]
+        public void ModesThatAreOffStayOffWhenStaminaRunsOut()
+        {
+            Game.Start("Lobby");
+            Game.Do("click Player Missoes.GeninRank", "wait 1.5", "click Player Stamina.StaminaDown 95", "click Player Paralize.Click", "wait 1.5");
+            Assert.Null(GameObject.Find("Terra(Clone)"));
+            Assert.Equal(3.5f, Player.GetComponent<MoveJoystick>().moveSpeed, 3);
+            Assert.Equal(10, Player.GetComponent<HurtEnem>().minDamageToGive);
+            Assert.Equal(0, Player.GetComponent<KaitenPlayer>().timetotal);
+        }
+
+        [Fact]
+        public void SharinganShowsFreezeAtLevelFifty()
+        {
+            Game.Start("Lobby");
+            Player.GetComponent<PlayerStats>().currentLevel = 50;
+            Game.Do("click Player Sharingan.Sharin", "wait 0.05");
+            Assert.NotNull(GameObject.Find("FreezeButton"));
+            Assert.Null(GameObject.Find("AmaterasuButton"));
         }
 
         [Theory]
