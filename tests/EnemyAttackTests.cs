@@ -237,6 +237,9 @@ namespace Tests
             Assert.True(Within(26, () => armor.Opa));
             Game.Do("click ArmorNinja EnemyHealth.HurtEnemy 50", "wait 0.05");
             Assert.Equal((300, 0f), (Health(armor.gameObject), Of<Ai>("ArmorNinja").moveSpeed));
+            // The cocoon comes after 30 s; the ninja's blows would beat the Player before that.
+            HurtPlayer blows = Of<HurtPlayer>("CocoonNinja");
+            (blows.minDamageToGive, blows.maxDamageToGive) = (0, 0);
             Visit("CocoonNinja");
             Assert.True(Within(31, () => GameObject.Find("Cocoon(Clone)") != null));
         }
