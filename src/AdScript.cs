@@ -54,11 +54,8 @@ public class AdScript : MonoBehaviour
 	private void RequestInterstitialAds()
 	{
 		string id = "YOUR_INTERSTITIAL_AD_UNIT_ID";
-		string adUnit;
 		
-		adUnit = id;
-		
-		this.interstitial = new InterstitialAd(adUnit);
+		this.interstitial = new InterstitialAd(id);
 		
 		AdRequest request = new AdRequest.Builder().Build();
 		
