@@ -33,7 +33,6 @@ public class AdsVideo : MonoBehaviour
 		damageToGive = -20000;
 		assistido = false;
         RequestRewardBasedVideo();
-        RewardBasedVideoAd rewardBasedVideo = RewardBasedVideoAd.Instance;
     }
 
 	// Update is called once per frame
@@ -74,8 +73,8 @@ public class AdsVideo : MonoBehaviour
 			rewardBasedVideo.Show();
 			Player.GetComponent<PlayerHealth>().playerCurrentHealth = Player.GetComponent<PlayerHealth>().playerMaxHealth;
 			ui.gameObject.SetActive(false);
-			int z = SceneManager.GetActiveScene().buildIndex;
-			SceneManager.LoadScene(z, LoadSceneMode.Single);
+			int buildIndex = SceneManager.GetActiveScene().buildIndex;
+			SceneManager.LoadScene(buildIndex, LoadSceneMode.Single);
 		}
 	}
 
@@ -83,8 +82,8 @@ public class AdsVideo : MonoBehaviour
 	{
 		// The active scene's build index is reloaded in Single mode, which replaces all loaded
 		// scenes.
-		int z = SceneManager.GetActiveScene().buildIndex;
-		SceneManager.LoadScene(z, LoadSceneMode.Single);
+		int buildIndex = SceneManager.GetActiveScene().buildIndex;
+		SceneManager.LoadScene(buildIndex, LoadSceneMode.Single);
 	}
 
 	public void Funcao(){
@@ -98,82 +97,82 @@ this.Respawn.GetComponent<WaveControler>().enemyCount = 0;
 	// enemy was just passed to Destroy, but destruction waits until frame end, so SetActive still
 	// runs on a live object.
 	if (enemy != null) enemy.gameObject.SetActive(false);
-		PlayerHealth ia = Player.GetComponent<PlayerHealth>();
+		PlayerHealth playerHealth = Player.GetComponent<PlayerHealth>();
 		Nexty.SetActive(true);
 		if(Spawn.waveOne){
 		// The negative damage is applied twice per wave branch, adding 40000 health in total.
-		ia.HurtPlayer(damageToGive);
+		playerHealth.HurtPlayer(damageToGive);
 	 	Player.transform.position = Earth.position;
 		gameOverUI.SetActive(false);
 		Player.gameObject.SetActive(true);
 		Destroy(enemy);	
-		ia.HurtPlayer(damageToGive);
+		playerHealth.HurtPlayer(damageToGive);
 		}
 		if(Spawn.waveTwo){
-		ia.HurtPlayer(damageToGive);
+		playerHealth.HurtPlayer(damageToGive);
 	 	Player.transform.position = Earth.position;
 		gameOverUI.SetActive(false);
 		Player.gameObject.SetActive(true);
 		Destroy(enemy);	
-		ia.HurtPlayer(damageToGive);
+		playerHealth.HurtPlayer(damageToGive);
 		}
 		if(Spawn.waveThree){
-		ia.HurtPlayer(damageToGive);
+		playerHealth.HurtPlayer(damageToGive);
 	 	Player.transform.position = Earth.position;
 		gameOverUI.SetActive(false);
 		Player.gameObject.SetActive(true);
 		Destroy(enemy);	
-		ia.HurtPlayer(damageToGive);
+		playerHealth.HurtPlayer(damageToGive);
 		}
 		if(Spawn.waveFour){
-		ia.HurtPlayer(damageToGive);
+		playerHealth.HurtPlayer(damageToGive);
 	 	Player.transform.position = Earth.position;
 		gameOverUI.SetActive(false);
 		Player.gameObject.SetActive(true);
 		Destroy(enemy);	
-		ia.HurtPlayer(damageToGive);
+		playerHealth.HurtPlayer(damageToGive);
 		}
 		if(Spawn.waveFive){
-		ia.HurtPlayer(damageToGive);
+		playerHealth.HurtPlayer(damageToGive);
 	 	// Waves five and up respawn at Namek, earlier waves at Earth.
 	 	Player.transform.position = Namek.position;
 		gameOverUI.SetActive(false);
 		Player.gameObject.SetActive(true);
 		Destroy(Jess);
 		Destroy(Butter);
-		ia.HurtPlayer(damageToGive);
+		playerHealth.HurtPlayer(damageToGive);
 		}
 		if(Spawn.waveSix){
-		ia.HurtPlayer(damageToGive);
+		playerHealth.HurtPlayer(damageToGive);
 	 	Player.transform.position = Namek.position;
 		gameOverUI.SetActive(false);
 		Player.gameObject.SetActive(true);
 		Destroy(enemy);	
-		ia.HurtPlayer(damageToGive);
+		playerHealth.HurtPlayer(damageToGive);
 		}
 		if(Spawn.waveSeven){
-		ia.HurtPlayer(damageToGive);
+		playerHealth.HurtPlayer(damageToGive);
 	 	Player.transform.position = Namek.position;
 		gameOverUI.SetActive(false);
 		Player.gameObject.SetActive(true);
 		Destroy(enemy);	
-		ia.HurtPlayer(damageToGive);
+		playerHealth.HurtPlayer(damageToGive);
 		}
 		if(Spawn.waveEight){
-		ia.HurtPlayer(damageToGive);
+		playerHealth.HurtPlayer(damageToGive);
 	 	Player.transform.position = Namek.position;
 		gameOverUI.SetActive(false);
 		Player.gameObject.SetActive(true);
 		Destroy(enemy);	
-		ia.HurtPlayer(damageToGive);
+		playerHealth.HurtPlayer(damageToGive);
 		}
 		if(Spawn.waveNine){
-		ia.HurtPlayer(damageToGive);
+		playerHealth.HurtPlayer(damageToGive);
 	 	Player.transform.position = Namek.position;
 		gameOverUI.SetActive(false);
 		Player.gameObject.SetActive(true);
 		Destroy(enemy);	
-		ia.HurtPlayer(damageToGive);
+		playerHealth.HurtPlayer(damageToGive);
 		}
 		
 	}
