@@ -21,8 +21,8 @@ public class PlayerHealth : MonoBehaviour
     public GameObject damageNumber;
     private Animator anim;
     public GameObject CBTprefab;
-    private WaitForSeconds waitASec = new WaitForSeconds(0.5f);
-    private Coroutine damagePlayerCoroutine;
+    private WaitForSeconds waitHalfASec = new WaitForSeconds(0.5f);
+    private Coroutine healthUpCoroutine;
     public static bool dead = false;
     public PlayerStats Hpgain;
     public int LevelUp;
@@ -52,7 +52,7 @@ public class PlayerHealth : MonoBehaviour
         playerCurrentHealth = playerMaxHealth;
        // Runs for the object's lifetime, adding fator health every 0.5 seconds while below
        // maximum.
-       damagePlayerCoroutine = StartCoroutine(HealthUp());
+       healthUpCoroutine = StartCoroutine(HealthUp());
         dead = false;
         // fator of 0 would stop regeneration, so it defaults to 1 point per tick.
         if (fator == 0)
@@ -187,7 +187,7 @@ public class PlayerHealth : MonoBehaviour
             if (playerCurrentHealth < playerMaxHealth)
             {
                 playerCurrentHealth += fator;
-                yield return waitASec;
+                yield return waitHalfASec;
             }
             else
             {

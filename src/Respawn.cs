@@ -15,7 +15,7 @@ public class Respawn : MonoBehaviour
 	public GameObject Galinha1;
 	public GameObject Galinha2;
 	public GameObject Galinha3;
-	private Coroutine damagePlayerCoroutine;
+	private Coroutine spawnCoroutine;
 	
 
 
@@ -26,7 +26,7 @@ public class Respawn : MonoBehaviour
 	/// <summary>
 	/// Cached so the loop does not allocate a new wait each cycle.
 	/// </summary>
-	private WaitForSeconds waitASec = new WaitForSeconds(60f);
+	private WaitForSeconds waitAMinute = new WaitForSeconds(60f);
 
 	public Transform player;
 	public EnemyHealth enemy;
@@ -40,7 +40,7 @@ public class Respawn : MonoBehaviour
 	{
 
 		firstPos = enemy.firsPos;
-		damagePlayerCoroutine = StartCoroutine(StaminaUp());
+		spawnCoroutine = StartCoroutine(SpawnGalinha());
 
       
 
@@ -63,7 +63,7 @@ public class Respawn : MonoBehaviour
 
 
 
-    private IEnumerator StaminaUp()
+    private IEnumerator SpawnGalinha()
     {
 
         while (true)
@@ -76,7 +76,7 @@ public class Respawn : MonoBehaviour
 
 
 
-            yield return waitASec;
+            yield return waitAMinute;
 
 
 

@@ -33,13 +33,13 @@ public class Stamina : MonoBehaviour
     public GameObject CBTprefab;
 	
 
-	private Coroutine damagePlayerCoroutine;
+	private Coroutine staminaUpCoroutine;
 	
 
 
 
     public float timer;
-    private WaitForSeconds waitASec = new WaitForSeconds(.2f);
+    private WaitForSeconds waitFifthOfASec = new WaitForSeconds(.2f);
 
 
 
@@ -57,7 +57,7 @@ public class Stamina : MonoBehaviour
         {
 
 
-            damagePlayerCoroutine = StartCoroutine(StaminaUp());
+            staminaUpCoroutine = StartCoroutine(StaminaUp());
 
 
         }
@@ -178,7 +178,7 @@ public class Stamina : MonoBehaviour
                 playerCurrentStamina += 1;
 
                 // One point every 0.2 seconds, so refilling from 0 to 100 takes about 20 seconds.
-                yield return waitASec;
+                yield return waitFifthOfASec;
 
             }
 
