@@ -118,8 +118,7 @@ public class Stamina : MonoBehaviour
         playerStamina = playerCurrentStamina;
 
         // Searches the scene every frame and throws if no HurtEnem exists.
-        HurtEnem hurt = FindObjectOfType<HurtEnem>();
-        hurt.Chase(playerCurrentStamina);
+        FindObjectOfType<HurtEnem>().Chase(playerCurrentStamina);
 
         // Any value over 100 snaps to playerMaxStamina, not to 100.
         if (playerCurrentStamina > 100)
