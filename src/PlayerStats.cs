@@ -43,7 +43,7 @@ public class PlayerStats : MonoBehaviour
     public int Zenni;
     public float TimeToRoll;
     public int Roll;
-    private int X;
+    private int nextLevel;
     public int ActualLevelExp;
     public GameObject HousenkaFraco;
     public GameObject Sharingan;
@@ -122,14 +122,14 @@ public class PlayerStats : MonoBehaviour
 
 
 
-        // toLeveUp uses the next level X = level+1: level 1 gives X=2, 10*(8-24+34-12)/3 = 20 exp.
-        X = currentLevel + 1;
+        // toLeveUp uses nextLevel = level+1: level 1 gives nextLevel=2, 10*(8-24+34-12)/3 = 20 exp.
+        nextLevel = currentLevel + 1;
         TimeToRoll -= Time.deltaTime;
         // Above level 754 the cubic stops updating and experience is held at zero, so levelling
         // halts.
         if (currentLevel < 755)
         {
-            toLeveUp = (int)(10L * ((X * X * X) - (6 * X * X) + 17 * X - 12) / 3);
+            toLeveUp = (int)(10L * ((nextLevel * nextLevel * nextLevel) - (6 * nextLevel * nextLevel) + 17 * nextLevel - 12) / 3);
 
             ActualLevelExp = 5 * (currentLevel * currentLevel * currentLevel - (6 * currentLevel * currentLevel) + 17 * currentLevel - 12) / 3;
         }
