@@ -306,8 +306,7 @@ public class PlayerStats : MonoBehaviour
     {
         if (Stats > 0)
         {
-            float fx = Random.Range(0.01f, 0.02f);
-            GetComponent<Stamina>().control += fx;
+            GetComponent<Stamina>().control += Random.Range(0.01f, 0.02f);
             Stats--;
         }
     }
@@ -315,9 +314,9 @@ public class PlayerStats : MonoBehaviour
     {
         if(Stats>0)
         {
-            float fxc = Random.Range(0.01f,  0.04f);
-            GetComponent<MoveJoystick>().realmoveSpeed += fxc;
-            GetComponent<MoveJoystick>().moveSpeed += fxc;
+            float speedGain = Random.Range(0.01f,  0.04f);
+            GetComponent<MoveJoystick>().realmoveSpeed += speedGain;
+            GetComponent<MoveJoystick>().moveSpeed += speedGain;
             Stats--;
         }
     }
