@@ -86,9 +86,9 @@ public class EnemyHealth : MonoBehaviour
 
                 // Range(1, 5) with ints returns 1 to 4, so the Terra scroll drops 1 time in 4 and
                 // Ceu 3 in 4.
-                int a = Random.Range(1, 5);
+                int roll = Random.Range(1, 5);
 
-                if (a == 2)
+                if (roll == 2)
                 {
                     Instantiate(PergaminhoTerra, transform.position, transform.rotation); //Pergaminho Terra
                 }
@@ -162,10 +162,10 @@ public class EnemyHealth : MonoBehaviour
     /// <summary>
     /// Integer values are stored in float fields first so the division is not integer division.
     /// </summary>
-    private void SetHealth(int playerCurrentHealth, int playerMaxHealth)
+    private void SetHealth(int currentHealth, int maxHealth)
     {
-        cchealth = playerCurrentHealth;
-        Mmhealth = playerMaxHealth;
+        cchealth = currentHealth;
+        Mmhealth = maxHealth;
         healthBar.sizeDelta = new Vector2(cchealth / Mmhealth, healthBar.sizeDelta.y);
         healthBar.localPosition = new Vector2(-1 + cchealth / Mmhealth, 0);
 
