@@ -40,10 +40,10 @@ public class MissaoBOmba : MonoBehaviour
       if(other.gameObject.tag == "Player" && Opa == false)
       {
        Player = other.gameObject;
-       // The int upper bound is exclusive, so exp is 1 to 4 and the safe outcome has a one-in-four
+       // The int upper bound is exclusive, so roll is 1 to 4 and the safe outcome has a one-in-four
        // chance.
-       int exp = Random.Range(1,5);
-       if(exp == 2)
+       int roll = Random.Range(1,5);
+       if(roll == 2)
          {
        GetComponent<EnemyHealth>().CurrentHealth = 0;
          }
