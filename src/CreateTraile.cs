@@ -20,8 +20,8 @@ public class CreateTraile : MonoBehaviour
         timer+=Time.deltaTime;
         
         if(timer>=tempo){
-            GameObject M = Instantiate(Maneu,transform.position,transform.rotation);
-            M.transform.SetParent(transform);
+            GameObject trail = Instantiate(Maneu,transform.position,transform.rotation);
+            trail.transform.SetParent(transform);
             timer=0;
         }
     }
