@@ -33,13 +33,13 @@ public class Stamina : MonoBehaviour
     public GameObject CBTprefab;
 	
 
-	private Coroutine damagePlayerCoroutine;
+	private Coroutine staminaUpCoroutine;
 	
 
 
 
     public float timer;
-    private WaitForSeconds waitASec = new WaitForSeconds(.2f);
+    private WaitForSeconds waitFifthOfASec = new WaitForSeconds(.2f);
 
 
 
@@ -57,7 +57,7 @@ public class Stamina : MonoBehaviour
         {
 
 
-            damagePlayerCoroutine = StartCoroutine(StaminaUp());
+            staminaUpCoroutine = StartCoroutine(StaminaUp());
 
 
         }
@@ -118,8 +118,7 @@ public class Stamina : MonoBehaviour
         playerStamina = playerCurrentStamina;
 
         // Searches the scene every frame and throws if no HurtEnem exists.
-        HurtEnem hurt = FindObjectOfType<HurtEnem>();
-        hurt.Chase(playerCurrentStamina);
+        FindObjectOfType<HurtEnem>().Chase(playerCurrentStamina);
 
         // Any value over 100 snaps to playerMaxStamina, not to 100.
         if (playerCurrentStamina > 100)
@@ -178,7 +177,7 @@ public class Stamina : MonoBehaviour
                 playerCurrentStamina += 1;
 
                 // One point every 0.2 seconds, so refilling from 0 to 100 takes about 20 seconds.
-                yield return waitASec;
+                yield return waitFifthOfASec;
 
             }
 
