@@ -77,7 +77,7 @@ public class Amaterasu : MonoBehaviour
 
             bite = false;
             timer = 0;
-            AmaterasuJustsu Ki = Instantiate(Amaterasus, transform.position, transform.rotation) as AmaterasuJustsu;
+            AmaterasuJustsu Ki = Instantiate(Amaterasus, transform.position, transform.rotation);
             // Keeps the new projectile from colliding with its caster at spawn.
             Physics2D.IgnoreCollision(gameObject.GetComponent<Collider2D>(), Ki.gameObject.GetComponent<Collider2D>());
             Ki.speed = kiblastSpeed;

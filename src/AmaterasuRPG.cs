@@ -28,10 +28,10 @@ public class AmaterasuRPG : MonoBehaviour {
         stamina = FindObjectOfType<Stamina>();
         // Staminimo is read in Update, so it can lag the real stamina by one frame.
         if (Staminimo >= staminaCost && timer >= timeToClick) { //Só diminui a stamina se o Jutsu for lançado
-			GameObject sharin = Instantiate(Sharingan, new Vector3(transform.position.x, transform.position.y + 0.5f, transform.position.z), transform.rotation) as GameObject;
+			GameObject sharin = Instantiate(Sharingan, new Vector3(transform.position.x, transform.position.y + 0.5f, transform.position.z), transform.rotation);
 			sharin.transform.SetParent(transform);
 			timer = 0;
-            AmaterasuJustsu AmaterasuBlast = Instantiate(Amaterasus, transform.position, transform.rotation) as AmaterasuJustsu;
+            AmaterasuJustsu AmaterasuBlast = Instantiate(Amaterasus, transform.position, transform.rotation);
             Physics2D.IgnoreCollision(gameObject.GetComponent<Collider2D>(), AmaterasuBlast.gameObject.GetComponent<Collider2D>());
             // The blast does 30% of the player's melee damage, truncated; for example 50 becomes
             // 15.

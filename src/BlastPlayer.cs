@@ -48,7 +48,7 @@ public class BlastPlayer : MonoBehaviour
         {
             bite = false;
             timer = 0;
-            Blasteer clone = (Blasteer)Instantiate(kiblast, firePoint.position, Enempoint.rotation);
+            Blasteer clone = Instantiate(kiblast, firePoint.position, Enempoint.rotation);
             clone.speed = kiblastSpeed;
             staminaDown = staminaCost;
             {

@@ -39,7 +39,7 @@ public class HousenkaFraco : MonoBehaviour
         if (Staminimo >= staminaCost && timer >= timeToClick)
         {
             timer = 0f;
-            Blasteer newBall = Instantiate(kiblast, transform.position, transform.rotation) as Blasteer;
+            Blasteer newBall = Instantiate(kiblast, transform.position, transform.rotation);
             newBall.speed = kiblastSpeed;
             // Damage doubles the HurtEnem range, e.g. 2..7 becomes 4..14.
             newBall.minDamageToGive = GetComponent<HurtEnem>().minDamageToGive * 2;

@@ -36,7 +36,7 @@ public class KunaiUsu : MonoBehaviour
         if (Staminimo >= staminaCost && timer >= timeToClick)
         {
             timer = 0f;
-            Blasteer newBall = Instantiate(kiblast, transform.position, transform.rotation) as Blasteer;
+            Blasteer newBall = Instantiate(kiblast, transform.position, transform.rotation);
             newBall.speed = kiblastSpeed;
             // Casting to int truncates: 2..7 becomes 2..8, since 2.4 gives 2 and 8.4 gives 8.
             newBall.minDamageToGive = (int)(GetComponent<HurtEnem>().minDamageToGive * 1.2);

@@ -97,7 +97,7 @@ public class TripleBlast : MonoBehaviour {
 
         // The shot spawns at this object. Its damage range is HurtEnem's scaled by Fator, so 10–20
         // with Fator 3 gives 30–60.
-        Kiblast kiblastClone = (Kiblast)Instantiate(kiblast, this.transform.position, this.transform.rotation);
+        Kiblast kiblastClone = Instantiate(kiblast, this.transform.position, this.transform.rotation);
         POSICAO = this.transform.position;
         POSICAOOBJ = kiblastClone.transform.position;
         kiblastClone.speed = kiblastSpeed;

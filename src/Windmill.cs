@@ -52,7 +52,7 @@ public class Windmill : MonoBehaviour {
                     timer = 0.0f;
                     // The homing shot targets HurtEnem's enemy with damage ×7, so 10–20 gives
                     // 70–140. The cost goes to the first Stamina found in the scene.
-                    Perseguidor kiblastClone = (Perseguidor)Instantiate(kiblast, transform.position, transform.rotation);
+                    Perseguidor kiblastClone = Instantiate(kiblast, transform.position, transform.rotation);
                     kiblastClone.enemy = GetComponent<HurtEnem>().enemy;
                     kiblastClone.minDamageToGive = GetComponent<HurtEnem>().minDamageToGive * 7;
                     kiblastClone.maxDamageToGive = GetComponent<HurtEnem>().maxDamageToGive * 7;
