@@ -96,7 +96,7 @@ public class Kiblast : MonoBehaviour
         }
         // A trail copy is spawned every 0.125 s.
         if (Tempo > 0.125f) {
-            GameObject DashC = Instantiate(Trail, transform.position, transform.rotation);
+            Instantiate(Trail, transform.position, transform.rotation);
             Tempo = 0f;
         }
     }

@@ -32,10 +32,9 @@ public class Shurikens : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        Stamina STAMINA = this.GetComponent<Stamina>();
         // Staminimo is refreshed every frame, so Use checks the stamina value as it stood at the
         // last Update.
-        Staminimo = STAMINA.playerCurrentStamina;
+        Staminimo = this.GetComponent<Stamina>().playerCurrentStamina;
 
         if(usou == true)
         {

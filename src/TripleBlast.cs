@@ -42,9 +42,8 @@ public class TripleBlast : MonoBehaviour {
         FindClosestEnemy();
         enemyT = enemy;
 
-        Stamina sta = base.GetComponent<Stamina>();
         // This cached stamina is what Use checks against staminaCost.
-        Staminimo = sta.playerCurrentStamina;
+        Staminimo = base.GetComponent<Stamina>().playerCurrentStamina;
 
         // A burst fires one shot every 0.25 s until QuantidadeMax shots are out. With
         // QuantidadeMax 3, that is three shots over 0.75 s.

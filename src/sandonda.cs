@@ -51,8 +51,7 @@ public class sandonda : MonoBehaviour
 		// A trail piece is spawned about every 0.02 seconds and parented so it follows and is
 		// destroyed with the projectile.
 		if(Tempo > 0.02f){
-		GameObject mi = Instantiate(Trail, transform.position, transform.rotation);
-		mi.transform.parent = transform;
+		Instantiate(Trail, transform.position, transform.rotation).transform.parent = transform;
 		Tempo = 0;
 		}
 	}
