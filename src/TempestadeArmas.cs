@@ -45,47 +45,47 @@ public class TempestadeArmas : MonoBehaviour
                 timeBet = 0;
                 teste = true;
 
-                GameObject temp = Instantiate(Onda, new Vector3(transform.position.x - 1, transform.position.y, transform.position.z), Quaternion.AngleAxis(270, Vector3.forward));
-                bEsquerda = temp.GetComponent<Rigidbody2D>();
+                GameObject ondaEsquerda = Instantiate(Onda, new Vector3(transform.position.x - 1, transform.position.y, transform.position.z), Quaternion.AngleAxis(270, Vector3.forward));
+                bEsquerda = ondaEsquerda.GetComponent<Rigidbody2D>();
                 // Waves deal double the owner's current HurtEnem damage, captured when they spawn.
-                temp.GetComponent<sandonda>().minDamageToGive = GetComponent<HurtEnem>().minDamageToGive*2;
-                temp.GetComponent<sandonda>().maxDamageToGive = GetComponent<HurtEnem>().maxDamageToGive*2;
+                ondaEsquerda.GetComponent<sandonda>().minDamageToGive = GetComponent<HurtEnem>().minDamageToGive*2;
+                ondaEsquerda.GetComponent<sandonda>().maxDamageToGive = GetComponent<HurtEnem>().maxDamageToGive*2;
 
                 Physics2D.IgnoreCollision(bEsquerda.gameObject.GetComponent<Collider2D>(), GetComponent<Collider2D>());
 
-                GameObject temp2 = Instantiate(Onda, new Vector3(transform.position.x + 1, transform.position.y, transform.position.z), Quaternion.AngleAxis(90, Vector3.forward));
-                bDireita = temp2.GetComponent<Rigidbody2D>();
-                temp2.GetComponent<sandonda>().minDamageToGive = GetComponent<HurtEnem>().minDamageToGive*2;
-                temp2.GetComponent<sandonda>().maxDamageToGive = GetComponent<HurtEnem>().maxDamageToGive*2;
+                GameObject ondaDireita = Instantiate(Onda, new Vector3(transform.position.x + 1, transform.position.y, transform.position.z), Quaternion.AngleAxis(90, Vector3.forward));
+                bDireita = ondaDireita.GetComponent<Rigidbody2D>();
+                ondaDireita.GetComponent<sandonda>().minDamageToGive = GetComponent<HurtEnem>().minDamageToGive*2;
+                ondaDireita.GetComponent<sandonda>().maxDamageToGive = GetComponent<HurtEnem>().maxDamageToGive*2;
 
                 Physics2D.IgnoreCollision(bDireita.gameObject.GetComponent<Collider2D>(), GetComponent<Collider2D>());
 
 
-                GameObject temp3 = Instantiate(Onda, new Vector3(transform.position.x, transform.position.y + 1, transform.position.z), Quaternion.AngleAxis(180, Vector3.forward));
-                bCima = temp3.GetComponent<Rigidbody2D>();
-                temp3.GetComponent<sandonda>().minDamageToGive = GetComponent<HurtEnem>().minDamageToGive*2;
-                temp3.GetComponent<sandonda>().maxDamageToGive = GetComponent<HurtEnem>().maxDamageToGive*2;
+                GameObject ondaCima = Instantiate(Onda, new Vector3(transform.position.x, transform.position.y + 1, transform.position.z), Quaternion.AngleAxis(180, Vector3.forward));
+                bCima = ondaCima.GetComponent<Rigidbody2D>();
+                ondaCima.GetComponent<sandonda>().minDamageToGive = GetComponent<HurtEnem>().minDamageToGive*2;
+                ondaCima.GetComponent<sandonda>().maxDamageToGive = GetComponent<HurtEnem>().maxDamageToGive*2;
 
                 Physics2D.IgnoreCollision(bCima.gameObject.GetComponent<Collider2D>(), GetComponent<Collider2D>());
 
-                GameObject temp4 = Instantiate(Onda, new Vector3(transform.position.x, transform.position.y - 1, transform.position.z), transform.rotation);
-                bBaixo = temp4.GetComponent<Rigidbody2D>();
-                temp4.GetComponent<sandonda>().minDamageToGive = GetComponent<HurtEnem>().minDamageToGive*2;
-                temp4.GetComponent<sandonda>().maxDamageToGive = GetComponent<HurtEnem>().maxDamageToGive*2;
+                GameObject ondaBaixo = Instantiate(Onda, new Vector3(transform.position.x, transform.position.y - 1, transform.position.z), transform.rotation);
+                bBaixo = ondaBaixo.GetComponent<Rigidbody2D>();
+                ondaBaixo.GetComponent<sandonda>().minDamageToGive = GetComponent<HurtEnem>().minDamageToGive*2;
+                ondaBaixo.GetComponent<sandonda>().maxDamageToGive = GetComponent<HurtEnem>().maxDamageToGive*2;
 
                 Physics2D.IgnoreCollision(bBaixo.gameObject.GetComponent<Collider2D>(), GetComponent<Collider2D>());
 
 
                 // The sideways component is drawn from ±1.5 × speed. With a speed of 4, this is −6
                 // to 6, so a wave may drift more sideways than it moves forward.
-                float Random = UnityEngine.Random.Range(-speed * 1.5f, speed * 1.5f);
-                bCima.velocity = new Vector3(Random, speed, 0);
-                Random = UnityEngine.Random.Range(-speed * 1.5f, speed * 1.5f);
-                bBaixo.velocity = new Vector3(Random, -speed, 0);
-                Random = UnityEngine.Random.Range(-speed * 1.5f, speed * 1.5f);
-                bEsquerda.velocity = new Vector3(-speed, Random, 0);
-                Random = UnityEngine.Random.Range(-speed * 1.5f, speed * 1.5f);
-                bDireita.velocity = new Vector3(speed, Random, 0);
+                float drift = Random.Range(-speed * 1.5f, speed * 1.5f);
+                bCima.velocity = new Vector3(drift, speed, 0);
+                drift = Random.Range(-speed * 1.5f, speed * 1.5f);
+                bBaixo.velocity = new Vector3(drift, -speed, 0);
+                drift = Random.Range(-speed * 1.5f, speed * 1.5f);
+                bEsquerda.velocity = new Vector3(-speed, drift, 0);
+                drift = Random.Range(-speed * 1.5f, speed * 1.5f);
+                bDireita.velocity = new Vector3(speed, drift, 0);
 
                 Physics2D.IgnoreCollision(bEsquerda.gameObject.GetComponent<Collider2D>(), GetComponent<Collider2D>());
                 Physics2D.IgnoreCollision(bDireita.gameObject.GetComponent<Collider2D>(), GetComponent<Collider2D>());
