@@ -35,12 +35,12 @@ public class Ondaas : MonoBehaviour
             if(timeBet == 0){
             
             // Rotations: left 270 degrees, right 90, up 180, down keeps the caster's rotation.
-            GameObject bles = Instantiate(Onda, new Vector3(transform.position.x -1, transform.position.y , transform.position.z), Quaternion.AngleAxis(270, Vector3.forward));
-            bEsquerda= bles.GetComponent<Rigidbody2D>(); 
+            GameObject ondaEsquerda = Instantiate(Onda, new Vector3(transform.position.x -1, transform.position.y , transform.position.z), Quaternion.AngleAxis(270, Vector3.forward));
+            bEsquerda= ondaEsquerda.GetComponent<Rigidbody2D>(); 
             bCima = bBaixo = null;
             // Every wave deals double the caster's HurtEnem damage range.
-            bles.GetComponent<sandonda>().minDamageToGive = GetComponent<HurtEnem>().minDamageToGive * 2;
-            bles.GetComponent<sandonda>().maxDamageToGive = GetComponent<HurtEnem>().maxDamageToGive * 2;  
+            ondaEsquerda.GetComponent<sandonda>().minDamageToGive = GetComponent<HurtEnem>().minDamageToGive * 2;
+            ondaEsquerda.GetComponent<sandonda>().maxDamageToGive = GetComponent<HurtEnem>().maxDamageToGive * 2;  
             
 
             
@@ -48,10 +48,10 @@ public class Ondaas : MonoBehaviour
             Physics2D.IgnoreCollision(bEsquerda.gameObject.GetComponent<Collider2D>(), GetComponent<Collider2D>());
 
 
-            GameObject bdi = Instantiate(Onda, new Vector3(transform.position.x +1, transform.position.y , transform.position.z), Quaternion.AngleAxis(90, Vector3.forward));
-            bDireita= bdi.GetComponent<Rigidbody2D>();
-            bdi.GetComponent<sandonda>().minDamageToGive = GetComponent<HurtEnem>().minDamageToGive * 2;
-            bdi.GetComponent<sandonda>().maxDamageToGive = GetComponent<HurtEnem>().maxDamageToGive * 2;
+            GameObject ondaDireita = Instantiate(Onda, new Vector3(transform.position.x +1, transform.position.y , transform.position.z), Quaternion.AngleAxis(90, Vector3.forward));
+            bDireita= ondaDireita.GetComponent<Rigidbody2D>();
+            ondaDireita.GetComponent<sandonda>().minDamageToGive = GetComponent<HurtEnem>().minDamageToGive * 2;
+            ondaDireita.GetComponent<sandonda>().maxDamageToGive = GetComponent<HurtEnem>().maxDamageToGive * 2;
             
 
             
@@ -70,20 +70,20 @@ public class Ondaas : MonoBehaviour
         // ending the skill.
         if(timeBet >= 0.25f){
             
-            GameObject bc = Instantiate(Onda, new Vector3(transform.position.x, transform.position.y + 1 , transform.position.z), Quaternion.AngleAxis(180, Vector3.forward));
-            bCima= bc.GetComponent<Rigidbody2D>();
-            bc.GetComponent<sandonda>().minDamageToGive = GetComponent<HurtEnem>().minDamageToGive * 2;
-            bc.GetComponent<sandonda>().maxDamageToGive = GetComponent<HurtEnem>().maxDamageToGive * 2;
+            GameObject ondaCima = Instantiate(Onda, new Vector3(transform.position.x, transform.position.y + 1 , transform.position.z), Quaternion.AngleAxis(180, Vector3.forward));
+            bCima= ondaCima.GetComponent<Rigidbody2D>();
+            ondaCima.GetComponent<sandonda>().minDamageToGive = GetComponent<HurtEnem>().minDamageToGive * 2;
+            ondaCima.GetComponent<sandonda>().maxDamageToGive = GetComponent<HurtEnem>().maxDamageToGive * 2;
             
 
             
             Physics2D.IgnoreCollision(bCima.gameObject.GetComponent<Collider2D>(), GetComponent<Collider2D>());
 
         
-            GameObject bb = Instantiate(Onda, new Vector3(transform.position.x, transform.position.y -1 , transform.position.z), transform.rotation);
-            bBaixo= bb.GetComponent<Rigidbody2D>();
-            bb.GetComponent<sandonda>().minDamageToGive = GetComponent<HurtEnem>().minDamageToGive * 2;
-            bb.GetComponent<sandonda>().maxDamageToGive = GetComponent<HurtEnem>().maxDamageToGive * 2;
+            GameObject ondaBaixo = Instantiate(Onda, new Vector3(transform.position.x, transform.position.y -1 , transform.position.z), transform.rotation);
+            bBaixo= ondaBaixo.GetComponent<Rigidbody2D>();
+            ondaBaixo.GetComponent<sandonda>().minDamageToGive = GetComponent<HurtEnem>().minDamageToGive * 2;
+            ondaBaixo.GetComponent<sandonda>().maxDamageToGive = GetComponent<HurtEnem>().maxDamageToGive * 2;
             
             
             Physics2D.IgnoreCollision(bBaixo.gameObject.GetComponent<Collider2D>(), GetComponent<Collider2D>());
@@ -132,8 +132,8 @@ public class Ondaas : MonoBehaviour
     /// Charges StaminCost once per activation, only when the player has enough stamina.
     /// </summary>
     public void Click(){
-       int Stamina =  GetComponent<Stamina>().playerCurrentStamina;
-       if(Stamina >= StaminCost && !Special){
+       int stamina =  GetComponent<Stamina>().playerCurrentStamina;
+       if(stamina >= StaminCost && !Special){
        Special = true;
        GetComponent<Stamina>().playerCurrentStamina -= StaminCost;
        }
