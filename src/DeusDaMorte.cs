@@ -7,7 +7,7 @@ public class DeusDaMorte : MonoBehaviour
     public GameObject Enemy;
     public GameObject Deus;
     GameObject deus;
-    private int Stamina;
+    private int stamina;
     public int StaminaDown;
     int Health;
     public int HealthDown;
@@ -28,7 +28,7 @@ public class DeusDaMorte : MonoBehaviour
         
         // Click compares against these copies, so it sees the values from the last Update, not
         // live ones.
-        Stamina = GetComponent<Stamina>().playerCurrentStamina;
+        stamina = GetComponent<Stamina>().playerCurrentStamina;
         Health = GetComponent<PlayerHealth>().playerCurrentHealth;
         if (usou)
         {
@@ -49,7 +49,7 @@ public class DeusDaMorte : MonoBehaviour
     {
         
         // Both costs must be affordable. Exactly equal amounts pass and leave 0.
-        if (Stamina >= StaminaDown && Health >= HealthDown)
+        if (stamina >= StaminaDown && Health >= HealthDown)
         {
             // A summon still standing is replaced, and the 5 seconds start over.
             if (usou) Destroy(deus);
