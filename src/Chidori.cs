@@ -69,16 +69,16 @@ public class Chidori : MonoBehaviour
             
             if(timer>=timeToClick){
  timer=0;
-        ChidoriJustsu a = Instantiate(Chidorii,firePoint.position,Enempoint.rotation);
-        Physics2D.IgnoreCollision(GetComponent<Collider2D>(), a.gameObject.GetComponent<Collider2D>());
+        ChidoriJustsu chidori = Instantiate(Chidorii,firePoint.position,Enempoint.rotation);
+        Physics2D.IgnoreCollision(GetComponent<Collider2D>(), chidori.gameObject.GetComponent<Collider2D>());
 
        // These read HurtEnem values that Cclicou sets to 5 and 10, so after Chidore the range is
        // 50 to 160 with the default multipliers.
-       a.minDamageToGive=GetComponent<HurtEnem>().minDamageToGive*minMulti;
-       a.maxDamageToGive=GetComponent<HurtEnem>().maxDamageToGive*maxMulti;
-       a.Player=gameObject;
+       chidori.minDamageToGive=GetComponent<HurtEnem>().minDamageToGive*minMulti;
+       chidori.maxDamageToGive=GetComponent<HurtEnem>().maxDamageToGive*maxMulti;
+       chidori.Player=gameObject;
 
-        a.transform.parent=gameObject.transform;
+        chidori.transform.parent=gameObject.transform;
         
         staminaDown=staminaCost;
         stamina.StaminaDown(staminaDown);
