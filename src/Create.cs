@@ -25,10 +25,10 @@ public class Create : MonoBehaviour
        // Casts only when current stamina is at least the cost, so stamina never goes below zero
        // here.
        if(Stamina <= GetComponent<Stamina>().playerCurrentStamina){
-         GameObject a = Instantiate(Oodama,transform.position,transform.rotation);
+         GameObject oodama = Instantiate(Oodama,transform.position,transform.rotation);
         // Without this the new object would collide with its caster at spawn.
-        Physics2D.IgnoreCollision(a.GetComponent<Collider2D>(), GetComponent<Collider2D>());
-        a.transform.SetParent(transform);
+        Physics2D.IgnoreCollision(oodama.GetComponent<Collider2D>(), GetComponent<Collider2D>());
+        oodama.transform.SetParent(transform);
         
             GetComponent<Stamina>().playerCurrentStamina-=Stamina;
             
