@@ -82,14 +82,14 @@ public class Shurikens : MonoBehaviour
         Ki[6] = Instantiate(kiblast, new Vector2(transform.position.x -1.3f, transform.position.y + 0.8f), transform.rotation);
         // Each projectile ignores the shooter's collider, and its damage range is copied from
         // HurtEnem at the moment of firing.
-        foreach(var kiblasts in Ki)
+        foreach(var ki in Ki)
         {
-            Physics2D.IgnoreCollision(kiblasts.gameObject.GetComponent<Collider2D>(), GetComponent<Collider2D>());
+            Physics2D.IgnoreCollision(ki.gameObject.GetComponent<Collider2D>(), GetComponent<Collider2D>());
             POSICAO = transform.position;
-            POSICAOOBJ = kiblasts.transform.position;
-            kiblasts.speed = kiblastSpeed;
-            kiblasts.minDamageToGive = GetComponent<HurtEnem>().minDamageToGive;
-            kiblasts.maxDamageToGive = GetComponent<HurtEnem>().maxDamageToGive;
+            POSICAOOBJ = ki.transform.position;
+            ki.speed = kiblastSpeed;
+            ki.minDamageToGive = GetComponent<HurtEnem>().minDamageToGive;
+            ki.maxDamageToGive = GetComponent<HurtEnem>().maxDamageToGive;
         }
     }
 }
