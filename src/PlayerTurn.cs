@@ -269,20 +269,20 @@ public class PlayerTurn : NetworkBehaviour {
 		}
 		// Bits are tested in the same order they were written; reordering them desynchronises the
 		// stream.
-		int num = (int)reader.ReadPackedUInt32();
-		if ((num & 1) != 0) { // Dirty flag 0x1 for first variable
+		int dirtyBits = (int)reader.ReadPackedUInt32();
+		if ((dirtyBits & 1) != 0) { // Dirty flag 0x1 for first variable
 
 			ha = reader.ReadBoolean(); 
 		}
 		
 		
-		if ((num & 2) != 0) { 
+		if ((dirtyBits & 2) != 0) { 
 			Umtrans = reader.ReadBoolean();
 		}
-		if ((num & 4) != 0) { 
+		if ((dirtyBits & 4) != 0) { 
 			Trans = reader.ReadSingle();
 		}
-		if ((num & 8) != 0)
+		if ((dirtyBits & 8) != 0)
 		{
 			damageToGive = (int)reader.ReadPackedUInt32();
 		}
