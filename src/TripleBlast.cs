@@ -42,9 +42,8 @@ public class TripleBlast : MonoBehaviour {
         FindClosestEnemy();
         enemyT = enemy;
 
-        Stamina sta = base.GetComponent<Stamina>();
         // This cached stamina is what Use checks against staminaCost.
-        Staminimo = sta.playerCurrentStamina;
+        Staminimo = base.GetComponent<Stamina>().playerCurrentStamina;
 
         // A burst fires one shot every 0.25 s until QuantidadeMax shots are out. With
         // QuantidadeMax 3, that is three shots over 0.75 s.
@@ -97,7 +96,7 @@ public class TripleBlast : MonoBehaviour {
 
         // The shot spawns at this object. Its damage range is HurtEnem's scaled by Fator, so 10–20
         // with Fator 3 gives 30–60.
-        Kiblast kiblastClone = (Kiblast)Instantiate(kiblast, this.transform.position, this.transform.rotation);
+        Kiblast kiblastClone = Instantiate(kiblast, this.transform.position, this.transform.rotation);
         POSICAO = this.transform.position;
         POSICAOOBJ = kiblastClone.transform.position;
         kiblastClone.speed = kiblastSpeed;
