@@ -43,7 +43,7 @@ public class Buff : MonoBehaviour {
         {
             if (Kakashi == true)
             {
-                GameObject Bun = Instantiate(Kakasharinga, new Vector3(transform.position.x, transform.position.y + 0.5f, transform.position.z), transform.rotation) as GameObject;
+                GameObject Bun = Instantiate(Kakasharinga, new Vector3(transform.position.x, transform.position.y + 0.5f, transform.position.z), transform.rotation);
                 Bun.transform.SetParent(transform);
             }
             GetComponent<MoveJoystick>().moveSpeed *= 1.4f;

@@ -67,7 +67,7 @@ public class Byugan : MonoBehaviour {
             GetComponent<MoveJoystick>().moveSpeed = 7.5f;
             kaiokenA = true;
             kaiokenAt = true;
-            GameObject BYUA = Instantiate(Byuakugan, new Vector3(transform.position.x, transform.position.y + 0.5f, transform.position.z), transform.rotation) as GameObject;
+            GameObject BYUA = Instantiate(Byuakugan, new Vector3(transform.position.x, transform.position.y + 0.5f, transform.position.z), transform.rotation);
             BYUA.transform.SetParent(transform);
             // Stops the player colliding with the Kaiokou object while the mode is on.
             Physics2D.IgnoreCollision(Kaioko.gameObject.GetComponent<Collider2D>(), GetComponent<Collider2D>());

@@ -99,7 +99,7 @@ public class UraHenge : MonoBehaviour {
         if (!Usou && distance <= 3.0f && StaminaCusto <= Stamina && timer >= Delay)
         {
             this.GetComponent<Stamina>().playerCurrentStamina -= StaminaCusto;
-            GameObject urasp = (GameObject)Instantiate(UraaHenge, Enemy.transform.position, Enemy.transform.rotation);
+            GameObject urasp = Instantiate(UraaHenge, Enemy.transform.position, Enemy.transform.rotation);
             Urah = urasp;
             Rb = Urah.GetComponent<Rigidbody2D>();
             

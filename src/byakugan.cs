@@ -56,7 +56,7 @@ public class byakugan : MonoBehaviour {
 		clicou = 0;
 		if (SharinganUsed == false && clicou == 0)
 		{
-			GameObject sharin = Instantiate(SharingaObj, new Vector3(transform.position.x, transform.position.y + 0.5f, transform.position.z), transform.rotation) as GameObject;
+			GameObject sharin = Instantiate(SharingaObj, new Vector3(transform.position.x, transform.position.y + 0.5f, transform.position.z), transform.rotation);
 			sharin.transform.SetParent(transform);
 			Cameran.orthographicSize = 10f;
 			GetComponent<MoveJoystick>().moveSpeed = GetComponent<MoveJoystick>().moveSpeed * 1.2f;
