@@ -52,7 +52,6 @@ public class Kyuubi6 : MonoBehaviour
         timeToMoveCounter = Random.Range(timeBetweenMove * 1.25f, timeBetweenMove * 1.25f);
 
         myRigidbody = GetComponent<Rigidbody2D>();
-        Vector2 playerPos = transform.position;
 
         anim = GetComponent<Animator>();
     }

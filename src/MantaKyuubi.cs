@@ -34,8 +34,7 @@ public class MantaKyuubi : MonoBehaviour
      // upper bound is exclusive.
      if (Senn == true && timer >= 15)
      {
-       int damageTo = Random.Range(0, 60);
-       GetComponent<Stamina>().StaminaDown(damageTo);
+       GetComponent<Stamina>().StaminaDown(Random.Range(0, 60));
        // The timer is reset only when a drain happens. While untransformed it keeps growing, so
        // the first drain can come on the first frame after transforming.
        timer = 0;

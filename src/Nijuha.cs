@@ -63,7 +63,7 @@ public class Nijuha : MonoBehaviour
         // Fixed cost of 80 stamina and a 4-unit range. Health is saved here for the restore at the
         // end.
         if(!Usou && distance <= 4 && GetComponent<Stamina>().playerCurrentStamina >= 80){
-            GameObject Hyaku = Instantiate(HakkeHy, transform.position, transform.rotation);
+            Instantiate(HakkeHy, transform.position, transform.rotation);
              GetComponent<Stamina>().playerCurrentStamina -= 80;
              Positio = Enemy.transform.position;
              Usou = true;

@@ -71,7 +71,7 @@ public class NijuhaShow : MonoBehaviour
         float distance = Vector2.Distance(transform.position, Enemy.transform.position);
         // Same as the fixed-cost version, but the cost comes from StaminaGasto.
         if(!Usou && distance <= 4 && GetComponent<Stamina>().playerCurrentStamina >= StaminaGasto){
-            GameObject Hyaku = Instantiate(HakkeHy, transform.position, transform.rotation);
+            Instantiate(HakkeHy, transform.position, transform.rotation);
              GetComponent<Stamina>().playerCurrentStamina -= StaminaGasto;
              Positio = Enemy.transform.position;
              Usou = true;

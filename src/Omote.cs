@@ -63,8 +63,7 @@ public class Omote : MonoBehaviour
       // spawned object, so Update can move it.
       if(!Usou && distance <= 3 && StaminaCusto <= Stamina && timer >= Delay){
           GetComponent<Stamina>().playerCurrentStamina -= StaminaCusto;
-          GameObject Omote = Instantiate(OmoteHenge, Enemy.transform.position, Enemy.transform.rotation);
-           Omot = Omote;
+          Omot = Instantiate(OmoteHenge, Enemy.transform.position, Enemy.transform.rotation);
           Rb = Omot.GetComponent<Rigidbody2D>();
 
           Usou = true;

@@ -99,8 +99,7 @@ public class UraHenge : MonoBehaviour {
         if (!Usou && distance <= 3.0f && StaminaCusto <= Stamina && timer >= Delay)
         {
             this.GetComponent<Stamina>().playerCurrentStamina -= StaminaCusto;
-            GameObject urasp = Instantiate(UraaHenge, Enemy.transform.position, Enemy.transform.rotation);
-            Urah = urasp;
+            Urah = Instantiate(UraaHenge, Enemy.transform.position, Enemy.transform.rotation);
             Rb = Urah.GetComponent<Rigidbody2D>();
             
             Usou = true;
