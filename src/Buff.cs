@@ -43,8 +43,8 @@ public class Buff : MonoBehaviour {
         {
             if (Kakashi == true)
             {
-                GameObject Bun = Instantiate(Kakasharinga, new Vector3(transform.position.x, transform.position.y + 0.5f, transform.position.z), transform.rotation);
-                Bun.transform.SetParent(transform);
+                GameObject kakasharinga = Instantiate(Kakasharinga, new Vector3(transform.position.x, transform.position.y + 0.5f, transform.position.z), transform.rotation);
+                kakasharinga.transform.SetParent(transform);
             }
             GetComponent<MoveJoystick>().moveSpeed *= 1.4f;
             Sharingan = true;

@@ -25,11 +25,11 @@ public class Byugan : MonoBehaviour {
         if (kaiokenAt == true)
         {
 			Enemies = GameObject.FindGameObjectsWithTag("Enemy");
-			foreach (GameObject z in Enemies)
+			foreach (GameObject enemy in Enemies)
 			{
 				// Sorting order 6 draws enemies above other sprites while the mode is on; 3
 				// restores it on exit.
-				z.GetComponent<SpriteRenderer>().sortingOrder = 6;
+				enemy.GetComponent<SpriteRenderer>().sortingOrder = 6;
 			}
 			timer = timer - Time.deltaTime;
             timetotal = timetotal + Time.deltaTime;
@@ -67,8 +67,8 @@ public class Byugan : MonoBehaviour {
             GetComponent<MoveJoystick>().moveSpeed = 7.5f;
             kaiokenA = true;
             kaiokenAt = true;
-            GameObject BYUA = Instantiate(Byuakugan, new Vector3(transform.position.x, transform.position.y + 0.5f, transform.position.z), transform.rotation);
-            BYUA.transform.SetParent(transform);
+            GameObject byuakugan = Instantiate(Byuakugan, new Vector3(transform.position.x, transform.position.y + 0.5f, transform.position.z), transform.rotation);
+            byuakugan.transform.SetParent(transform);
             // Stops the player colliding with the Kaiokou object while the mode is on.
             Physics2D.IgnoreCollision(Kaioko.gameObject.GetComponent<Collider2D>(), GetComponent<Collider2D>());
             Clicou = 1;
@@ -82,9 +82,9 @@ public class Byugan : MonoBehaviour {
             kaiokenAt = false;
             Clicou = 1;
 			Enemies = GameObject.FindGameObjectsWithTag("Enemy");
-			foreach (GameObject z in Enemies)
+			foreach (GameObject enemy in Enemies)
 			{
-				z.GetComponent<SpriteRenderer>().sortingOrder = 3;
+				enemy.GetComponent<SpriteRenderer>().sortingOrder = 3;
 			}
 		}
     }
