@@ -116,9 +116,9 @@ public class Kaioken : MonoBehaviour
         gasto = 1;
     }
 
-    public void Birdfly(bool kaiokenA, GameObject Kaioko, int Clicou)
+    public void Birdfly(bool flyBird, GameObject Kaioko, int Clicou)
     {
-        if (!kaiokenA && Clicou == 0)
+        if (!flyBird && Clicou == 0)
         {
             GetComponent<Animator>().SetBool("Flying", true);
             GetComponent<MoveJoystick>().moveSpeed = 14f;
