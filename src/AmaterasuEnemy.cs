@@ -135,7 +135,7 @@ public class AmaterasuEnemy : MonoBehaviour
         GameObject fxclone = Instantiate(SharinganEffect, transform.position, transform.rotation);
         fxclone.transform.SetParent(transform);
 
-        AmaterasuJutsuEnemy Ki = Instantiate(makenko, firePoint.position, Enempoint.rotation) as AmaterasuJutsuEnemy;
+        AmaterasuJutsuEnemy Ki = Instantiate(makenko, firePoint.position, Enempoint.rotation);
         // Stops the projectile from hitting its own caster.
         Physics2D.IgnoreCollision(gameObject.GetComponent<Collider2D>(), Ki.gameObject.GetComponent<Collider2D>());
         Ki.speed = blastSpeed;

@@ -118,7 +118,7 @@ public class BlasterAttack : MonoBehaviour {
 
         // Spawned at firePoint with Enempoint's rotation; Blast.Start then turns it toward the
         // target.
-        Blast clone = (Blast)Instantiate(blast, firePoint.position, Enempoint.rotation);
+        Blast clone = Instantiate(blast, firePoint.position, Enempoint.rotation);
 
         clone.speed = blastSpeed;
 
