@@ -27,12 +27,11 @@ public class Kaiten : MonoBehaviour
         timer = timer + Time.deltaTime;
         if (timer >= Tempo && !Usou)
         {
-            GameObject temp = Instantiate(Kait, transform.position, transform.rotation);
+            Ka = Instantiate(Kait, transform.position, transform.rotation);
             // Requires Collider2D on both this object and Kait, or GetComponent returns null here.
-            Physics2D.IgnoreCollision(GetComponent<Collider2D>(), temp.gameObject.GetComponent<Collider2D>());
+            Physics2D.IgnoreCollision(GetComponent<Collider2D>(), Ka.gameObject.GetComponent<Collider2D>());
             Position = transform.position;
-            Physics2D.IgnoreCollision(GetComponent<Collider2D>(), temp.gameObject.GetComponent<Collider2D>());
-            Ka = temp;
+            Physics2D.IgnoreCollision(GetComponent<Collider2D>(), Ka.gameObject.GetComponent<Collider2D>());
             Usou = true;
         }
         if (Usou)

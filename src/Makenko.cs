@@ -128,7 +128,7 @@ public class Makenko : MonoBehaviour
         // yields one piece per frame.
         if (Tempo > TempoParaSpamTail)
         {
-            GameObject Tail = Instantiate(Trail, transform.position, transform.rotation);
+            Instantiate(Trail, transform.position, transform.rotation);
             Tempo = 0;
         }
     }

@@ -36,8 +36,7 @@ public class NewHakke : MonoBehaviour
       // Starts only when the cooldown Tempo has passed, the player is within 4 units and no attack
       // is running. The start point is saved in Position.
       if(timer >= Tempo && Distance <=4 && UseHake == false){
-          GameObject HakkePrefabs =Instantiate(Hakke, transform.position, transform.rotation);
-          Hak = HakkePrefabs;
+          Hak =Instantiate(Hakke, transform.position, transform.rotation);
           UseHake = true;
           Position = transform.position;
       }
