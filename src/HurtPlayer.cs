@@ -53,7 +53,7 @@ public class HurtPlayer : MonoBehaviour {
     /// <summary>
     /// The coroutines' pause after a blow; Start sets it from this attacker's timetoatack.
     /// </summary>
-    private WaitForSeconds waitASec = new WaitForSeconds(TimetoAttack);
+    private WaitForSeconds waitToAttack = new WaitForSeconds(TimetoAttack);
     public bool ChunninExame;
     public GameObject PergaminhoCeu;
     public GameObject PergaminhoTerra;
@@ -68,7 +68,7 @@ public class HurtPlayer : MonoBehaviour {
 
         //rate
         TimetoAttack = timetoatack;
-        waitASec = new WaitForSeconds(TimetoAttack);
+        waitToAttack = new WaitForSeconds(TimetoAttack);
 
         //if para o Player receber dano
         if (Allybool == false) {
@@ -100,7 +100,7 @@ public class HurtPlayer : MonoBehaviour {
                 damageToGive = Random.Range(minDamageToGive, maxDamageToGive);
                 Ally.GetComponent<EnemyHealth>().CurrentHealth -= damageToGive;
                 gameOverUI.SetActive(true);
-                yield return waitASec;
+                yield return waitToAttack;
             }
             //else faz nada e espera mais um frame
             else
@@ -129,8 +129,8 @@ public class HurtPlayer : MonoBehaviour {
                 damageToGive = Random.Range(minDamageToGive, maxDamageToGive);
                 playerHealth.HurtPlayer(damageToGive);
                 gameOverUI.SetActive(true);
-                // After a hit the coroutine pauses for waitASec; otherwise it retries next frame.
-                yield return waitASec;
+                // After a hit the coroutine pauses for waitToAttack; otherwise it retries next frame.
+                yield return waitToAttack;
             }
             //else faz nada e espera mais um frame
             else
@@ -159,7 +159,7 @@ public class HurtPlayer : MonoBehaviour {
 
                 Enemy.GetComponent<EnemyHealth>().CurrentHealth -= damageToGive;
                 gameOverUI.SetActive(true);
-                yield return waitASec;
+                yield return waitToAttack;
             }
             //else faz nada e espera mais um frame
             else
