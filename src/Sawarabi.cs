@@ -20,21 +20,21 @@ public class Sawarabi : MonoBehaviour
 	public float timer;
 	public float timeToSa;
 	public float timerToSa;
-	private int Ale;
-	private float X;
-	private float Y;
-	private int Ra;
-	private float count;
+	private int pick;
+	private float offsetX;
+	private float offsetY;
+	private int side;
+	private float spread;
 	private Vector3 Pos;
 	private bool pegou;
 	private bool som;
-	private float to;
+	private float somTimer;
 
 	// Use this for initialization
 	void Start ()
 	{
 		TimeToUse = Random.Range(MinTime, MaxTime);
-		count = 1f;
+		spread = 1f;
 	}
 	
 	// Update is called once per frame
@@ -54,10 +54,10 @@ public class Sawarabi : MonoBehaviour
 			Instantiate(SomA, transform.position, transform.rotation);
 			}
 			transform.position = Pos;
-			to += Time.deltaTime; 
-			if(to >= 0.1f){
+			somTimer += Time.deltaTime; 
+			if(somTimer >= 0.1f){
 				Instantiate(SomS, transform.position, transform.rotation);
-				to = 0f;
+				somTimer = 0f;
 			}
 
 			// Movement stops for the burst; this class never restores moveSpeed.
@@ -67,46 +67,46 @@ public class Sawarabi : MonoBehaviour
 			if(timerToSa >= timeToSa){
 					timerToSa = 0;
 					// Integer range 1 to 4 yields 1, 2 or 3 and picks one of the three prefabs.
-					Ale = Random.Range (1, 4);
-						if(Ale == 1){
+					pick = Random.Range (1, 4);
+						if(pick == 1){
 						Sawa = Sa1;
 						}
-						if(Ale == 2){
+						if(pick == 2){
 						Sawa = Sa2;
 						}
-						if(Ale == 3){
+						if(pick == 3){
 						Sawa = Sa3;
 						}
-					X = Random.Range(-count,count);
-					Y = Random.Range(-count,count);
-					Ra = Random.Range (1, 3);
-						if(Ra == 1){
-						// With count 1 this gives X in -7 to 5, or -5 to 7 for Ra == 2; the spread
-						// grows as count rises.
-						X =  Random.Range(-count-count*6, -count+count*6);
+					offsetX = Random.Range(-spread,spread);
+					offsetY = Random.Range(-spread,spread);
+					side = Random.Range (1, 3);
+						if(side == 1){
+						// With spread 1 this gives offsetX in -7 to 5, or -5 to 7 for side == 2; the range
+						// grows as spread rises.
+						offsetX =  Random.Range(-spread-spread*6, -spread+spread*6);
 						}
-						if(Ra == 2){
-						X =  Random.Range(count-count*6, count+count*6);
+						if(side == 2){
+						offsetX =  Random.Range(spread-spread*6, spread+spread*6);
 						}
-					Ra = Random.Range (1, 3);
-						if(Ra == 1){
-					 	Y =  Random.Range(-count-count*6, -count+count*6);
+					side = Random.Range (1, 3);
+						if(side == 1){
+					 	offsetY =  Random.Range(-spread-spread*6, -spread+spread*6);
 						}
-						if(Ra == 2){
-						Y =  Random.Range(count-count*6, count+count*6);
+						if(side == 2){
+						offsetY =  Random.Range(spread-spread*6, spread+spread*6);
 						}
 					// Each volley widens the spread by 0.015 and slightly shortens the interval.
-					count += 0.015f;	
+					spread += 0.015f;	
 					timeToSa -= 0.0001f;
-					Instantiate(Sawa, new Vector2 (transform.position.x + X, transform.position.y + Y), transform.rotation);
+					Instantiate(Sawa, new Vector2 (transform.position.x + offsetX, transform.position.y + offsetY), transform.rotation);
 					// Hazards come in pairs mirrored through the enemy's position.
-					Instantiate(Sawa, new Vector2 (transform.position.x - X, transform.position.y - Y), transform.rotation);
-					// From count 1.02 onward, reached on the second volley, two extra diagonal
+					Instantiate(Sawa, new Vector2 (transform.position.x - offsetX, transform.position.y - offsetY), transform.rotation);
+					// From spread 1.02 onward, reached on the second volley, two extra diagonal
 					// hazards are added and growth speeds up.
-					if(count >= 1.02){ 
-					count += 0.005f;
-					Instantiate(Sawa, new Vector2 (transform.position.x - X - count, transform.position.y + Y + count), transform.rotation);
-					Instantiate(Sawa, new Vector2 (transform.position.x + X + count, transform.position.y - Y - count), transform.rotation);
+					if(spread >= 1.02){ 
+					spread += 0.005f;
+					Instantiate(Sawa, new Vector2 (transform.position.x - offsetX - spread, transform.position.y + offsetY + spread), transform.rotation);
+					Instantiate(Sawa, new Vector2 (transform.position.x + offsetX + spread, transform.position.y - offsetY - spread), transform.rotation);
 					}
 					timerToSa = 0;
 			}
@@ -115,7 +115,7 @@ public class Sawarabi : MonoBehaviour
 				timerToSa = 0;
 				timer = 0;
 				timeToSa = 0.005f;
-				count = 1f;
+				spread = 1f;
 				TimeToUse = Random.Range(MinTime, MaxTime);
 				pegou = false;
 				som = false;
