@@ -11,8 +11,8 @@ public class Teleport : MonoBehaviour
     public float timeToTel;
     public float timeBetweenTele;
     public float timerTele;
-    float Xa;
-    float Ya;
+    float offsetX;
+    float offsetY;
     int Cont;
     public bool Sasuke;
     public bool Usou;
@@ -51,9 +51,9 @@ public class Teleport : MonoBehaviour
                 if (timerTele >= timeBetweenTele)
                 {
                     timerTele = 0;
-                    Xa = Random.Range(-5f, 5f);
-                    Ya = Random.Range(-5f, 5f);
-                    transform.position = new Vector3(Player.transform.position.x + Xa, Player.transform.position.y + Ya, Player.transform.position.z);
+                    offsetX = Random.Range(-5f, 5f);
+                    offsetY = Random.Range(-5f, 5f);
+                    transform.position = new Vector3(Player.transform.position.x + offsetX, Player.transform.position.y + offsetY, Player.transform.position.z);
                     Cont = Cont + 1;
                 }
             }
