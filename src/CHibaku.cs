@@ -12,7 +12,7 @@ public class CHibaku : MonoBehaviour
     public GameObject Player;
     public int ChibakuDamage;
     private bool Hurt;
-    private float timerr;
+    private float holdTimer;
     public GameObject Opa;
     
     // Start is called before the first frame update
@@ -46,14 +46,14 @@ public class CHibaku : MonoBehaviour
             // moves.
             Player.transform.position=Opa.transform.position;
 
-            timerr+=Time.deltaTime;
-            if(timerr>=1.5f){
+            holdTimer+=Time.deltaTime;
+            if(holdTimer>=1.5f){
                 // After the hold, a player with Senn set runs Sennin on their Kyuubi6.
                 if(Player.GetComponent<Kyuubi6>().Senn){
                     Player.GetComponent<Kyuubi6>().Sennin();
                 }
                 Hurt=false;
-                timerr=0;
+                holdTimer=0;
             }
         }
     }
