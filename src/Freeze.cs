@@ -33,7 +33,7 @@ public class Freeze : MonoBehaviour
 
     public GameObject Trail;
     public int fatorDano;
-    float tempoo;
+    float stunTimer;
     public float tempoStun;
     public Vector3 Pos;
     bool Pegou;
@@ -92,9 +92,9 @@ public class Freeze : MonoBehaviour
                 Pegou = true;
             }
 
-            tempoo += Time.deltaTime;
+            stunTimer += Time.deltaTime;
             
-            if (tempoo <=tempoStun)
+            if (stunTimer <=tempoStun)
             {
                  anim.SetBool("hit", hit);
                 inimigo.transform.position = Pos;
@@ -104,7 +104,7 @@ public class Freeze : MonoBehaviour
             }
             // Once the stun ends, a Player or an Ally takes the damage (an Enemy took it on
             // contact), and the shot stops updating until the delayed Destroy takes effect.
-            if(tempoo > tempoStun)
+            if(stunTimer > tempoStun)
             {
 
                 if (inimigo.tag == "Player") inimigo.gameObject.GetComponent<PlayerHealth>().playerCurrentHealth -= damageToGive;
@@ -112,7 +112,7 @@ public class Freeze : MonoBehaviour
                 Destroy(gameObject, 0.001f);
                 enabled = false;
             }
-            if(tempoo >= tempoStun+1f)
+            if(stunTimer >= tempoStun+1f)
             {
                 
                 Destroy(gameObject, 0.001f);
