@@ -46,7 +46,7 @@ public class Ai : MonoBehaviour
 
     float timer;
 
-    float timeR;
+    float speedRollTime;
     public float timero;
 
     public GameObject Player;
@@ -85,7 +85,7 @@ public class Ai : MonoBehaviour
 
         // The int overload of Random.Range excludes the upper bound, so the first speed change
         // comes after 2 to 9 whole seconds.
-        timeR = Random.Range(2, 10);
+        speedRollTime = Random.Range(2, 10);
     }
 
     /// <summary>
@@ -188,7 +188,7 @@ public class Ai : MonoBehaviour
             }
         }
 
-        if (timer > timeR)
+        if (timer > speedRollTime)
         {
             // The int overload excludes maxSpeed, so the result lies in minSpeed..maxSpeed-1.
             speed = Random.Range(minSpeed, maxSpeed);
@@ -211,7 +211,7 @@ public class Ai : MonoBehaviour
             // roll replaces the flipped sign.
             moveSpeed = speed;
             timer = 0;
-            timeR = Random.Range(2, 8);
+            speedRollTime = Random.Range(2, 8);
         }
 
         // With no target left (none tagged, or it is gone) the walk and facing below wait for one.
