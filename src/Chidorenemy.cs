@@ -72,16 +72,16 @@ public class Chidorenemy : MonoBehaviour
         timer=0;
         // The jutsu is parented to the caster and reads its Ai state each frame, so the caster
         // needs an Ai component.
-        ChidoriJutsuEnemy a = Instantiate(Chidorii,transform.position,transform.rotation);
-        Physics2D.IgnoreCollision(GetComponent<Collider2D>(), a.gameObject.GetComponent<Collider2D>());
+        ChidoriJutsuEnemy chidori = Instantiate(Chidorii,transform.position,transform.rotation);
+        Physics2D.IgnoreCollision(GetComponent<Collider2D>(), chidori.gameObject.GetComponent<Collider2D>());
 
        // The two bounds use different multipliers, which widens the range. Example: HurtPlayer 2
        // to 4 gives 20 to 64.
-       a.minDamageToGive=GetComponent<HurtPlayer>().minDamageToGive*minMulti;
-       a.maxDamageToGive=GetComponent<HurtPlayer>().maxDamageToGive*maxMulti;
-       a.Player=gameObject;
+       chidori.minDamageToGive=GetComponent<HurtPlayer>().minDamageToGive*minMulti;
+       chidori.maxDamageToGive=GetComponent<HurtPlayer>().maxDamageToGive*maxMulti;
+       chidori.Player=gameObject;
 
-        a.transform.parent=gameObject.transform;
+        chidori.transform.parent=gameObject.transform;
 
         }
 }

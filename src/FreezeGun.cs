@@ -110,23 +110,23 @@ public class FreezeGun : MonoBehaviour
     {
         // The spawn rotation is only a start. Freeze.Start re-aims the shot at its assigned
         // player.
-        Freeze e = Instantiate(freeze, firePoint.position, Enempoint.rotation);
+        Freeze shot = Instantiate(freeze, firePoint.position, Enempoint.rotation);
         // A shot never collides with the gun that fired it.
-        Physics2D.IgnoreCollision(gameObject.GetComponent<Collider2D>(), e.gameObject.GetComponent<Collider2D>());
-        e.speed = blastSpeed;
+        Physics2D.IgnoreCollision(gameObject.GetComponent<Collider2D>(), shot.gameObject.GetComponent<Collider2D>());
+        shot.speed = blastSpeed;
         if(AttEnemy)
         {
-            e.gameObject.GetComponent<Freeze>().player = Enemy;
+            shot.gameObject.GetComponent<Freeze>().player = Enemy;
             Timer = 0f;
         }
         if (AttPlayer)
         {
-            e.gameObject.GetComponent<Freeze>().player = player;
+            shot.gameObject.GetComponent<Freeze>().player = player;
             Timer = 0f;
         }
         if (AttAlly)
         {
-            e.gameObject.GetComponent<Freeze>().player = Ally;
+            shot.gameObject.GetComponent<Freeze>().player = Ally;
             Timer = 0f;
         }
     }

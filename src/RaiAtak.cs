@@ -51,8 +51,8 @@ public class RaiAtak : MonoBehaviour
 		// foi limits the spawn and the 50 damage to once per push window.
 		if(!foi){ 
 			foi = true;
-			GameObject codi = Instantiate(Shinra, transform.position, transform.rotation);
-			Physics2D.IgnoreCollision(codi.GetComponent<Collider2D>(), GetComponent<Collider2D>());
+			GameObject shinraClone = Instantiate(Shinra, transform.position, transform.rotation);
+			Physics2D.IgnoreCollision(shinraClone.GetComponent<Collider2D>(), GetComponent<Collider2D>());
 			Player.GetComponent<PlayerHealth>().HurtPlayer(50);
 		}
 	if(timer >= tempo*1.01f){

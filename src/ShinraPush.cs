@@ -24,10 +24,10 @@ public class ShinraPush : MonoBehaviour
         timer += Time.deltaTime;
         if (timer >= Tempo)
         {
-            GameObject Ba = Instantiate(Shinra, transform.position, transform.rotation);
+            GameObject shinraClone = Instantiate(Shinra, transform.position, transform.rotation);
             // Collision with the spawner is ignored so the push does not hit the object that fired
             // it.
-            Physics2D.IgnoreCollision(Ba.GetComponent<Collider2D>(), this.GetComponent<Collider2D>());
+            Physics2D.IgnoreCollision(shinraClone.GetComponent<Collider2D>(), this.GetComponent<Collider2D>());
             timer = 0;
         }
     }
