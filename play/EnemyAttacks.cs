@@ -2,7 +2,7 @@ using UnityEngine;
 
 namespace Play
 {
-    /// <summary>Enemy ranged attacks (J16) and enemy phases and helpers (J17).</summary>
+    /// <summary>Enemy ranged attacks and enemy phases and helpers.</summary>
     public static partial class Scenes
     {
         /// <summary>The wave bosses' guns (Raditz's Makenko, Vegeta's Galic, Jess's blasts, Butter's rapid ki, Ginyu's
@@ -73,7 +73,7 @@ namespace Play
         }
 
         /// <summary>The ninjas of the training ground below the lobby, in camps 70 apart (beyond their chase radius
-        /// and reach), seven to a row: the ranged attacks (J16), then the phases and helpers (J17). A camp's ninjas
+        /// and reach), seven to a row: the ranged attacks, then the phases and helpers. A camp's ninjas
         /// rest (inactive) until the Player comes within 40 of it (Options), like enemies out of sight, so their
         /// clocks start when the Player arrives. They count for no mission.</summary>
         private static void LobbyEnemyAttacks(GameObject player, MissionEnemies enemies)
@@ -119,7 +119,7 @@ namespace Play
                 return clone;
             }
 
-            // J16. Itachi's fire ball, kunai and Housenka are the guns his Susanoo (J17, turned on by the
+            // Ranged attacks. Itachi's fire ball, kunai and Housenka are the guns his Susanoo (a phase, turned on by the
             // Player's Kirin) puts away.
             GameObject itachi = Ninja("Itachi", 600, Camp("Itachi"));
             GameObject susanoo = Obj("Susanoo", parent: itachi);
@@ -237,7 +237,7 @@ namespace Play
             Add<TouchDamageEnemy>(kait, t => t.Damage = 20);
             Add<Kaiten>(Ninja("KaitenNinja", 300, Camp("Kaiten")), k => { k.Kait = kait; k.Tempo = 4; k.duracao = 2; });
 
-            // J17.
+            // Phases and helpers.
             Add<Akimichi>(Ninja("AkimichiNinja", 300, Camp("Akimichi")));
             Add<Armor>(Ninja("ArmorNinja", 300, Camp("Armor")));
             GameObject fast = Ninja("FastNinja", 300, Camp("Fast"));

@@ -3,7 +3,7 @@ using UnityEngine.AI;
 
 namespace Play
 {
-    /// <summary>Enemy and ally movement (J14) and melee and contact damage (J15).</summary>
+    /// <summary>Enemy and ally movement and melee and contact damage.</summary>
     public static partial class Scenes
     {
         /// <summary>Every enemy and helper template already walks (Ai) and hits (HurtPlayer); the Saibamen also

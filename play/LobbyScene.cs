@@ -47,7 +47,7 @@ namespace Play
             GameObject kaiten = Obj("Kaiten", parent: player);
             Body(kaiten, 1.5f, false);
             kaiten.SetActive(false);
-            // Susano2 and Mangekyou (J13) turn it on; SUsano mirrors the Player's movement on it.
+            // Susano2 and Mangekyou turn it on; SUsano mirrors the Player's movement on it.
             GameObject susano = Obj("Susano", parent: player);
             Body(susano, 1, false);
             Add<Animator>(susano, a => a.runtimeAnimatorController = new RuntimeAnimatorController("Susano"));

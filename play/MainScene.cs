@@ -83,7 +83,7 @@ namespace Play
             Add<AdScript>(scene.Ads, a => a.ui = scene.GameOverPanel);
         }
 
-        /// <summary>The player: health and stamina (J9); joystick, facing and its camera (J8); melee and ki blasts (J10).</summary>
+        /// <summary>The player: health and stamina; joystick, facing and its camera; melee and ki blasts.</summary>
         private static void MainPlayer(WaveScene scene)
         {
             GameObject player = scene.Player = Body(Obj("Player", 0, 0, "Player")).gameObject;
@@ -168,7 +168,7 @@ namespace Play
             scene.FarEnemy = Obj("FarEnemy", 2000, -2000, "Enemy");
         }
 
-        /// <summary>The enemy templates the spawners copy (J16 and J17 add the bosses' guns and phases).</summary>
+        /// <summary>The enemy templates the spawners copy (EnemyAttacks.cs adds the bosses' guns and phases).</summary>
         private static void MainEnemies(WaveScene scene)
         {
             void Enemy(string name, int health, int minDamage, int maxDamage) =>

@@ -2,7 +2,7 @@ using UnityEngine;
 
 namespace Play
 {
-    /// <summary>The templates the player's basic shots copy (J10) and the character whose Susano mirrors an Ai (J8).</summary>
+    /// <summary>The templates the player's basic shots copy and the character whose Susano mirrors an Ai.</summary>
     public static partial class Scenes
     {
         /// <summary>The ki blast of wave mode, leaving a short-lived trail behind it.</summary>
@@ -18,7 +18,7 @@ namespace Play
             Add<Blasteer>(Shot(name), b => { b.minDamageToGive = minDamage; b.maxDamageToGive = maxDamage; });
 
         /// <summary>A plain Ai character with its Susanoo, which susanoooo mirrors, far from the lobby and the
-        /// mission places; the enemy Uchiha of the enemy-phase jobs (J17) can take its place.</summary>
+        /// mission places; the enemy Uchiha of the enemy phases can take its place.</summary>
         private static void SusanoUser()
         {
             GameObject sasuke = Obj("SusanoUser", 45, -161);

@@ -2,7 +2,7 @@ using UnityEngine;
 
 namespace Play
 {
-    /// <summary>The player's close-range techniques (J12).</summary>
+    /// <summary>The player's close-range techniques.</summary>
     public static partial class Scenes
     {
         /// <summary>The ninja's close-range buttons on the Lobby Player: each strikes the nearest enemy (HurtEnem.enemy)

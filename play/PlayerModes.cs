@@ -3,7 +3,7 @@ using UnityEngine.UI;
 
 namespace Play
 {
-    /// <summary>The player's modes (J13).</summary>
+    /// <summary>The player's modes.</summary>
     public static partial class Scenes
     {
         /// <summary>Kaioken on main's Player: kaioken and Flyy show its aura, a child it does not collide with.</summary>

@@ -4,7 +4,7 @@ using UnityEngine.UI;
 namespace Play
 {
     /// <summary>The player's techniques and modes: ki techniques on main's Player, ninja techniques and modes on
-    /// Lobby's Player. Projectile techniques (J11) here; close-range ones (J12) in PlayerCloseRange.cs, modes (J13)
+    /// Lobby's Player. Projectile techniques here; close-range ones in PlayerCloseRange.cs, modes
     /// in PlayerModes.cs.</summary>
     public static partial class Scenes
     {
